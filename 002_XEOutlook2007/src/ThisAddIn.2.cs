@@ -18,7 +18,6 @@ using PxeServices.Crm;
 using PTNProfileShim;
 using Microsoft.Office.Core;
 using System.Runtime.InteropServices;
-using PxeServices.Categories;
 using System.Security.Cryptography;
 #endregion
 
@@ -1151,7 +1150,7 @@ namespace XEOutlook2007
             return success;
         }
 
-        internal bool AddOneEmail(Outlook.MailItem email, bool interactive, bool trySender, bool tryRecip, bool autoAddOnly, int? tfCategoryId)
+        internal bool AddOneEmail(Outlook.MailItem email, bool interactive, bool trySender, bool tryRecip, bool autoAddOnly, int? tfCategoryId = null)
         {
             return AddOneEmail(email, interactive, trySender, tryRecip, autoAddOnly, null, tfCategoryId);
         }
