@@ -14,6 +14,11 @@ namespace XEOutlook2007 {
         
         private Globals() {
         }
+
+        private static ThisAddIn _ThisAddIn;
+
+        private static Microsoft.Office.Tools.Outlook.Factory _factory;
+
         internal static ThisAddIn ThisAddIn {
             get {
                 return _ThisAddIn;

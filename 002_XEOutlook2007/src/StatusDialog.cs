@@ -12,6 +12,7 @@ namespace XEOutlook2007
         private const string DIALOGTITLE = "TorveRio (Version: {0})";
 
         private XEPluginStatus pluginStatus;
+        private ThisAddIn plugin;
 
         public StatusDialog(ThisAddIn currentPlugin, XEPluginStatus currentStatus)
         {
