@@ -11,9 +11,6 @@ namespace XEOutlook2007
         /// <summary>True once a log-in succeeded, either silently in the constructor or from the dialog.</summary>
         public bool IsLoggedon = false;
 
-        /// <summary>The connected client after a successful log-in (also handed to the add-in).</summary>
-        public PXEPluginAPI Connection { get; private set; }
-
         /// <summary>
         /// savedInfo is a previous GetUserInfo() result ("agency\nuser\npassword") or null. When it is
         /// complete and Settings.AutoLogin is on, the log-in is tried silently here; the caller reads
@@ -86,7 +83,6 @@ namespace XEOutlook2007
                 return false;
             }
 
-            Connection = api;
             ThisAddIn addin = ThisAddIn.GetAddin();
             if (addin != null)
                 addin.PluginAPI = api;

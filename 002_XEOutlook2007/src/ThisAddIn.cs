@@ -110,7 +110,7 @@ namespace XEOutlook2007
 
             if (!IsLoggedIn())
             {
-                LoginForm LF = new LoginForm(pluginStatus, mySettings.AutoLogin ? GetProtectedData() : null);
+                LoginForm LF = new LoginForm(pluginStatus, GetProtectedData());
                 if (LF.IsLoggedon || LF.ShowDialog() == DialogResult.OK)
                 {
                     SetProtectedData(LF.GetUserInfo());
