@@ -11,48 +11,13 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Starts the stand-in agency server (stubs/AgencyServer) unless one already answers; logs in as jsmith.</summary>
-    public class AgencyServerFixture : IDisposable
-    {
-        public readonly PXEPluginAPI Api = new PXEPluginAPI();
-        Process server;
-
-        public AgencyServerFixture()
-        {
-            if (TryConnect()) return;
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs", "AgencyServer"))) dir = Path.GetDirectoryName(dir);
-            string proj = Path.Combine(dir, "stubs", "AgencyServer");
-            Run("build \"" + proj + "\" -c Release -v q").WaitForExit();
-            server = Run("\"" + Path.Combine(proj, "bin", "Release", "net10.0", "AgencyServer.dll") + "\"");
-            for (int i = 0; i < 120 && !TryConnect(); i++) System.Threading.Thread.Sleep(500);
-        }
-
-        bool TryConnect()
-        {
-            try { return Api.Connect(@"demoagency\jsmith", "Passw0rd!"); } catch (Exception) { return false; }
-        }
-
-        static Process Run(string args)
-        {
-            var si = new ProcessStartInfo("dotnet", args) { UseShellExecute = false };
-            foreach (var k in si.EnvironmentVariables.Keys.Cast<string>().Where(k => k.StartsWith("MSBUILD", StringComparison.OrdinalIgnoreCase)).ToList())
-                si.EnvironmentVariables.Remove(k); // the test host's build settings must not leak into the server's build
-            return Process.Start(si);
-        }
-
-        public void Dispose()
-        {
-            if (server != null && !server.HasExited) server.Kill();
-        }
-    }
-
-    public class AgencyServerTests : IClassFixture<AgencyServerFixture>
+    [Collection("Agency")]
+    public class AgencyServerTests
     {
         readonly PXEPluginAPI api;
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        public AgencyServerTests(AgencyServerFixture f) { api = f.Api; }
+        public AgencyServerTests(AgencyFixture f) { api = f.Api; }
 
         [Fact]
         public void ConnectAcceptsOnlyTheRightPassword()
