@@ -736,8 +736,8 @@ namespace XEOutlook2007
                 byte[] bytes = new byte[CHUNK_SIZE];
                 while (totalBytes < fsSource.Length)
                 {
-                    fsSource.Read(bytes, 0, CHUNK_SIZE);
-                    PluginAPI.UploadFile(entity, @"Temp\" + Path.GetFileName(fileSpec), chunkIndex, bytes);
+                    int bytesRead = fsSource.Read(bytes, 0, CHUNK_SIZE);
+                    PluginAPI.UploadFile(entity, @"Temp\" + Path.GetFileName(fileSpec), chunkIndex, bytes.Take(bytesRead).ToArray());
 
                     totalBytes += CHUNK_SIZE;
                     chunkIndex++;
@@ -872,7 +872,7 @@ namespace XEOutlook2007
 
                     if (Clients != null)
                     {
-                        if (Clients.Count > 0)
+                        if (Clients.Count >= 0)
                         {
                             if (autoAddOnly)
                             {
@@ -958,7 +958,7 @@ namespace XEOutlook2007
 
                         if (Clients != null)
                         {
-                            if (Clients.Count > 0)
+                            if (Clients.Count >= 0)
                             {
                                 bool email_is_xe = IsTorveRioEmail(email);
 
@@ -1715,7 +1715,7 @@ namespace XEOutlook2007
                 if (dnd.ShowDialog() == DialogResult.Cancel)
                     return;
 
-                GroupName = dnd.DocumentDescription;
+                theTarget.GroupName = GroupName = dnd.DocumentDescription;
                 category = dnd.TFCategoryID;
 
             }
