@@ -116,15 +116,31 @@ namespace Tests
             timer.Start();
         }
 
-        /// <summary>Answers the next message box (any open form whose buttons carry the text) by pressing the button.</summary>
-        public static void AnswerMessageBox(string button)
+        /// <summary>Before the call that shows it: answers the next message box with the button, handing its text to seen.</summary>
+        public static void AnswerMessageBox(string button, Action<string> seen = null)
         {
-            Answer<Form>(f => Press(f, button));
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (o, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Stop();
+                timer.Dispose();
+                seen?.Invoke(MessageText(box));
+                Press(box, button);
+            };
+            timer.Start();
         }
+
+        /// <summary>The text of one of Mono's message boxes.</summary>
+        public static string MessageText(Form box) =>
+            (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+
+        public static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         public static void Type(Control form, string name, string text)
         {
-            form.Controls.Find(name, true).Single().Text = text;
+            Find<Control>(form, name).Text = text;
         }
 
         /// <summary>Clicks the button with that name or caption.</summary>

@@ -19,24 +19,6 @@ namespace Tests
         readonly AgencyFixture f;
         public CalendarContactsComposeTests(AgencyFixture f) { this.f = f; }
 
-        static T Find<T>(Control c, string name) where T : Control => (T)c.Controls.Find(name, true).Single();
-
-        /// <summary>Before the call that shows it: answers the next message box with button, handing its text to seen.</summary>
-        static void Box(string button, Action<string> seen = null)
-        {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (o, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                timer.Stop();
-                timer.Dispose();
-                seen?.Invoke((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                Ui.Press(box, button);
-            };
-            timer.Start();
-        }
-
         /// <summary>Changes options as the user does: the Options button, the dialog's controls, OK.</summary>
         void Options(Action<OptionsDialog> change)
         {
@@ -101,8 +83,8 @@ namespace Tests
                 string said = null;
                 Ui.Answer<StatusDialog>(d =>
                 {
-                    Box("OK", text => said = text);
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Label>(d, "lblCalSync"), new object[] { EventArgs.Empty });
+                    Ui.AnswerMessageBox("OK", text => said = text);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<Label>(d, "lblCalSync"), new object[] { EventArgs.Empty });
                     Ui.Press(d, "btnOK");
                 });
                 Assert.True(s.Click("btnStatus"));
@@ -125,7 +107,7 @@ namespace Tests
             Ui.Answer<ImportContactForm>(w =>
             {
                 Ui.Press(w, "buttonSearch"); // clients' contacts and individuals, any name
-                foreach (DataGridViewRow row in Find<DataGridView>(w, "dataGridView").Rows)
+                foreach (DataGridViewRow row in Ui.Find<DataGridView>(w, "dataGridView").Rows)
                     row.Cells[0].Value = new[] { 2001, 3001 }.Contains((int)row.Cells["ProfileID"].Value);
                 Ui.Press(w, "addSelected");
             });
@@ -162,30 +144,30 @@ namespace Tests
                     s.Select(contacts, new object[] { contacts.Items.OfType<Outlook.ContactItem>().Single(c => c.FullName == fullName) });
                     Assert.True(s.Evaluate("ContextMenuContactItem").Single(c => c.Id == button).Visible);
                     string seen = null;
-                    Ui.Answer<TForm>(form => { check(form); Box("OK", t => seen = t); Ui.Press(form, "btnAdd"); });
+                    Ui.Answer<TForm>(form => { check(form); Ui.AnswerMessageBox("OK", t => seen = t); Ui.Press(form, "btnAdd"); });
                     Assert.True(s.Click(button));
                     Assert.Equal(said, seen);
                 }
 
                 Add<AddClientProfile>("Frank Foster", "ctxContactClient", form =>
                 {
-                    Assert.Equal(("Frank Foster", "Owner", "Foster Freight", "frank@fosterfreight.example", "Frank"), (Find<TextBox>(form, "txtPrimary").Text,
-                        Find<TextBox>(form, "txtTitle").Text, Find<TextBox>(form, "txtCompany").Text, Find<TextBox>(form, "txtEmail").Text, Find<TextBox>(form, "txtSalutation").Text));
-                    var id = Find<TextBox>(form, "txtClientID");
+                    Assert.Equal(("Frank Foster", "Owner", "Foster Freight", "frank@fosterfreight.example", "Frank"), (Ui.Find<TextBox>(form, "txtPrimary").Text,
+                        Ui.Find<TextBox>(form, "txtTitle").Text, Ui.Find<TextBox>(form, "txtCompany").Text, Ui.Find<TextBox>(form, "txtEmail").Text, Ui.Find<TextBox>(form, "txtSalutation").Text));
+                    var id = Ui.Find<TextBox>(form, "txtClientID");
                     string code = id.Text, refused = null;
                     id.Text = "";
-                    Box("OK", t => refused = t);
+                    Ui.AnswerMessageBox("OK", t => refused = t);
                     Ui.Press(form, "btnAdd");
                     Assert.Equal("Please enter a Client ID.", refused);
                     Assert.True(form.Visible);
                     id.Text = code;
                 }, "Client successfully added to TorveRio.");
                 Add<AddContactProfile>("Grace Green", "ctxContactContact",
-                    form => Assert.Equal(("Grace Green", "grace.green@homes.example"), (Find<TextBox>(form, "txtName").Text, Find<TextBox>(form, "txtEmail").Text)),
+                    form => Assert.Equal(("Grace Green", "grace.green@homes.example"), (Ui.Find<TextBox>(form, "txtName").Text, Ui.Find<TextBox>(form, "txtEmail").Text)),
                     "Contact successfully added to TorveRio.");
                 Add<AddIndividualProfile>("Henry Hill", "ctxContactIndividual", form => Assert.Equal(("Henry", "Hill", "Driver", "Male", "henry.hill@homes.example"),
-                    (Find<TextBox>(form, "txtFirst").Text, Find<TextBox>(form, "txtLast").Text, Find<TextBox>(form, "txtTitle").Text,
-                    Find<ComboBox>(form, "cboGender").Text, Find<TextBox>(form, "txtEmail").Text)), "Individual successfully added to TorveRio.");
+                    (Ui.Find<TextBox>(form, "txtFirst").Text, Ui.Find<TextBox>(form, "txtLast").Text, Ui.Find<TextBox>(form, "txtTitle").Text,
+                    Ui.Find<ComboBox>(form, "cboGender").Text, Ui.Find<TextBox>(form, "txtEmail").Text)), "Individual successfully added to TorveRio.");
 
                 Assert.Contains(f.Api.EmailSearch(1, "frank@fosterfreight.example"), p => p.ProfileClassType == "C" && p.ClientName == "Foster Freight");
                 Assert.Contains(f.Api.EmailSearch(1, "grace.green@homes.example"), p => p.ProfileClassType == "K" && p.ClientName == "Grace Green");
@@ -211,11 +193,11 @@ namespace Tests
                 {
                     Ui.Type(w, "textSearch", "ClientCo");
                     Ui.Press(w, "btnGo");
-                    var results = Find<DataGridView>(w, "gridResults");
+                    var results = Ui.Find<DataGridView>(w, "gridResults");
                     Assert.Equal("ClientCo Ltd", results.Rows[0].Cells["ClientName"].Value);
                     results.CurrentCell = null;
                     results.CurrentCell = results.Rows[0].Cells[0];
-                    var docs = Find<DataGridView>(w, "gridDocs");
+                    var docs = Ui.Find<DataGridView>(w, "gridDocs");
                     var picked = docs.Rows.Cast<DataGridViewRow>().Where(r => new[] { "certificate.xepdf", name }.Contains(r.Cells["FileName"].Value)).ToList();
                     Assert.Equal(2, picked.Count);
                     docs.CurrentCell = picked[0].Cells[0];
@@ -249,9 +231,9 @@ namespace Tests
                 {
                     Ui.Type(w, "textSearch", "ClientCo");
                     Ui.Press(w, "btnGo");
-                    var results = Find<DataGridView>(w, "gridResults");
+                    var results = Ui.Find<DataGridView>(w, "gridResults");
                     results.CurrentCell = results.Rows[0].Cells[0];
-                    var list = Find<ListBox>(w, "lstEmails");
+                    var list = Ui.Find<ListBox>(w, "lstEmails");
                     foreach (var (address, button) in new[] { ("alice@clientco.example", "btnTo"), ("billing@clientco.example", "btnCc"), ("carol@contacts.example", "btnBcc") })
                     {
                         list.ClearSelected();
@@ -272,7 +254,7 @@ namespace Tests
             var settings = f.Session.AddIn.GetSettings();
             bool pane = settings.ClientDetailsFormRegionReadingPane;
             int days = settings.SyncCalDays, newDays = days == 30 ? 31 : 30;
-            Options(d => { Find<CheckBox>(d, "chkReadingPane").Checked = !pane; Find<NumericUpDown>(d, "selectorCalDays").Value = newDays; });
+            Options(d => { Ui.Find<CheckBox>(d, "chkReadingPane").Checked = !pane; Ui.Find<NumericUpDown>(d, "selectorCalDays").Value = newDays; });
             try
             {
                 var key = Registry.CurrentUser.OpenSubKey(@"Software\VELTEVIK\Outlook Addin");
@@ -281,11 +263,11 @@ namespace Tests
                 Assert.Equal((!pane, newDays), (read.ClientDetailsFormRegionReadingPane, read.SyncCalDays));
                 Assert.Equal((!pane, newDays), (settings.ClientDetailsFormRegionReadingPane, settings.SyncCalDays));
                 (bool, decimal) shown = default;
-                Ui.Answer<OptionsDialog>(d => { shown = (Find<CheckBox>(d, "chkReadingPane").Checked, Find<NumericUpDown>(d, "selectorCalDays").Value); Ui.Press(d, "btnCancel"); });
+                Ui.Answer<OptionsDialog>(d => { shown = (Ui.Find<CheckBox>(d, "chkReadingPane").Checked, Ui.Find<NumericUpDown>(d, "selectorCalDays").Value); Ui.Press(d, "btnCancel"); });
                 Assert.True(f.Session.Click("btnOptions"));
                 Assert.Equal((!pane, (decimal)newDays), shown);
             }
-            finally { Options(d => { Find<CheckBox>(d, "chkReadingPane").Checked = pane; Find<NumericUpDown>(d, "selectorCalDays").Value = days; }); }
+            finally { Options(d => { Ui.Find<CheckBox>(d, "chkReadingPane").Checked = pane; Ui.Find<NumericUpDown>(d, "selectorCalDays").Value = days; }); }
             Assert.Equal((pane, days), (new Settings().ClientDetailsFormRegionReadingPane, new Settings().SyncCalDays));
         }
 
@@ -298,7 +280,7 @@ namespace Tests
             string[] labels = null;
             Ui.Answer<StatusDialog>(d =>
             {
-                labels = new[] { "lblLogin", "lblCategoryValue", "lblFolderValue", "lblCalSyncAttemptValue", "lblCalSyncSuccessValue" }.Select(n => Find<Label>(d, n).Text).ToArray();
+                labels = new[] { "lblLogin", "lblCategoryValue", "lblFolderValue", "lblCalSyncAttemptValue", "lblCalSyncSuccessValue" }.Select(n => Ui.Find<Label>(d, n).Text).ToArray();
                 Ui.Press(d, "btnOK");
             });
             Assert.True(s.Click("btnStatus"));
@@ -311,7 +293,7 @@ namespace Tests
             try
             {
                 string said = null;
-                Box("OK", t => said = t);
+                Ui.AnswerMessageBox("OK", t => said = t);
                 Assert.True(s.Click("btnLogout"));
                 Assert.Contains("restart Outlook", said);
                 Assert.Equal((null, null), (key.GetValue("valuee"), key.GetValue("valuec")));
@@ -336,7 +318,7 @@ namespace Tests
             mail.Body = "Please call me about the renewal.";
             Assert.Null(s.ShowFormRegion(mail)); // off by default
             bool window = s.AddIn.GetSettings().ClientDetailsFormRegionReadingWindow;
-            Options(d => Find<CheckBox>(d, "chkEmailWindow").Checked = true);
+            Options(d => Ui.Find<CheckBox>(d, "chkEmailWindow").Checked = true);
             var host = new Form();
             Microsoft.Office.Tools.Outlook.FormRegionBase region = null;
             try
@@ -344,16 +326,16 @@ namespace Tests
                 region = s.ShowFormRegion(mail);
                 host.Controls.Add(region);
                 host.Show();
-                Assert.Equal("ClientCo Ltd\r\n1 Market Street\r\nSuite 4\r\nSpringfield, IL 62701\r\n\r\nPhone: 555-0101", Find<Label>(region, "lblClientDetail").Text);
-                var policies = Find<ListView>(region, "lvPolicies");
+                Assert.Equal("ClientCo Ltd\r\n1 Market Street\r\nSuite 4\r\nSpringfield, IL 62701\r\n\r\nPhone: 555-0101", Ui.Find<Label>(region, "lblClientDetail").Text);
+                var policies = Ui.Find<ListView>(region, "lvPolicies");
                 Assert.Equal(new[] { "AUTO-2025-001" }, policies.Items.Cast<ListViewItem>().Select(i => i.Text));
-                Find<ComboBox>(region, "cbDisplayPolicies").SelectedIndex = 1;
+                Ui.Find<ComboBox>(region, "cbDisplayPolicies").SelectedIndex = 1;
                 Assert.Equal(new[] { "AUTO-2025-001", "PROP-2023-017" }, policies.Items.Cast<ListViewItem>().Select(i => i.Text));
 
                 MessageTarget chosen = null;
                 Ui.Answer<ClientSearchDialog>(d =>
                 {
-                    var grid = Find<DataGridView>(d, "gridResults");
+                    var grid = Ui.Find<DataGridView>(d, "gridResults");
                     Ui.Until(() => grid.CurrentRow?.Tag != null);
                     Ui.Press(d, "btnOK");
                     chosen = d.theTarget;
@@ -367,7 +349,7 @@ namespace Tests
                 var sent = Folder(Outlook.OlDefaultFolders.olFolderSentMail).Items.OfType<Outlook.MailItem>().First(m => m.To.Contains("alice@clientco.example"));
                 var forSent = s.ShowFormRegion(sent);
                 forSent.CloseRegion();
-                Assert.StartsWith("ClientCo Ltd\r\n", Find<Label>(forSent, "lblClientDetail").Text); // sent mail: its recipient's client
+                Assert.StartsWith("ClientCo Ltd\r\n", Ui.Find<Label>(forSent, "lblClientDetail").Text); // sent mail: its recipient's client
                 s.AddIn.GetStatus().bLoggedIn = false;
                 try { Assert.Null(s.ShowFormRegion(mail)); }
                 finally { s.AddIn.GetStatus().bLoggedIn = true; }
@@ -376,7 +358,7 @@ namespace Tests
             {
                 region?.CloseRegion();
                 host.Close();
-                Options(d => Find<CheckBox>(d, "chkEmailWindow").Checked = window);
+                Options(d => Ui.Find<CheckBox>(d, "chkEmailWindow").Checked = window);
                 mail.Delete();
                 mail.Delete();
             }

@@ -44,7 +44,7 @@ namespace Tests
             {
                 Ui.Type(form, "textSearch", "ClientCo");
                 Ui.Press(form, "btnGo");
-                var grid = (DataGridView)form.Controls.Find("gridResults", true).Single();
+                var grid = Ui.Find<DataGridView>(form, "gridResults");
                 grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                 Ui.Press(form, "btnOK");
             });
@@ -65,7 +65,7 @@ namespace Tests
                 Ui.Type(form, "txtText", "Called about the renewal.");
                 Ui.Answer<AssignToDialog>(assign =>
                 {
-                    ((CheckedListBox)assign.Controls.Find("clbEmployees", true).Single()).SetItemChecked(0, true);
+                    Ui.Find<CheckedListBox>(assign, "clbEmployees").SetItemChecked(0, true);
                     Ui.Press(assign, "btnOK");
                 });
                 Ui.Press(form, "btnAssign");

@@ -121,16 +121,14 @@ namespace Tests
         /// <summary>Answers every message box with the button, noting "caption: text" of each.</summary>
         static System.Windows.Forms.Timer Boxes(List<string> seen, string button = "OK") => Every<Form>(b =>
         {
-            seen.Add(b.Text + ": " + b.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b));
+            seen.Add(b.Text + ": " + Ui.MessageText(b));
             Ui.Press(b, button);
         }, b => b.GetType().Name == "MessageBoxForm");
-
-        static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         static void Describe(DocumentNameDialog d, string description, string category = null)
         {
             if (description != null) Ui.Type(d, "txtDescription", description);
-            var combo = Find<ComboBox>(d, "cbCategory");
+            var combo = Ui.Find<ComboBox>(d, "cbCategory");
             if (category != null) combo.SelectedItem = combo.Items.Cast<object>().Single(i => i.ToString() == category);
             Ui.Press(d, "btnOK");
         }
@@ -138,7 +136,7 @@ namespace Tests
         /// <summary>Searches (or, with null, keeps the dialog's own match), picks the first row and presses OK.</summary>
         static void Choose(ClientSearchDialog d, string search)
         {
-            var grid = Find<DataGridView>(d, "gridResults");
+            var grid = Ui.Find<DataGridView>(d, "gridResults");
             if (search != null)
             {
                 Ui.Type(d, "textSearch", search);
@@ -157,7 +155,7 @@ namespace Tests
             {
                 foreach (var kv in set)
                 {
-                    var box = Find<CheckBox>(d, kv.Key);
+                    var box = Ui.Find<CheckBox>(d, kv.Key);
                     old[kv.Key] = box.Checked;
                     box.Checked = kv.Value;
                 }
@@ -241,7 +239,7 @@ namespace Tests
             var rows = new List<string>();
             using (Every<LinkFailedDialog>(d =>
             {
-                rows.AddRange(Find<ListView>(d, "lvFailed").Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
+                rows.AddRange(Ui.Find<ListView>(d, "lvFailed").Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
                 Ui.Press(d, "btnOK");
             }))
             using (Every<DocumentNameDialog>(d => Describe(d, null)))
@@ -281,7 +279,7 @@ namespace Tests
             using (Boxes(seen, "Yes"))
             using (Every<AssignToDialog>(d =>
             {
-                var list = Find<CheckedListBox>(d, "clbEmployees");
+                var list = Ui.Find<CheckedListBox>(d, "clbEmployees");
                 list.SetItemChecked(list.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("Paul Baker"), true);
                 Ui.Press(d, "btnOK");
             }))
@@ -404,7 +402,7 @@ namespace Tests
             {
                 window.Controls.Add(region);
                 window.Show();
-                var policies = Find<ListView>(region, "lvPolicies");
+                var policies = Ui.Find<ListView>(region, "lvPolicies");
                 Assert.Equal("WC-2025-044", policies.Items[0].Text);
                 policies.Items[0].Selected = true;
                 void Open()
