@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using OutlookHost;
+using Newtonsoft.Json.Linq;
 using PXEPluginClient;
 using Xunit;
 
@@ -47,6 +49,18 @@ namespace Tests
             foreach (var k in si.EnvironmentVariables.Keys.Cast<string>().Where(k => k.StartsWith("MSBUILD", StringComparison.OrdinalIgnoreCase)).ToList())
                 si.EnvironmentVariables.Remove(k); // the test host's build settings must not leak into the server's build
             return Process.Start(si);
+        }
+
+        /// <summary>
+        /// The profile's documents as the server's getdocumentlist route answers them, with what DocumentInfo leaves out
+        /// (AttachmentCount, CategoryID, RefIDType, GroupName, Notify, PrintDate).
+        /// </summary>
+        public List<JObject> RawDocuments(int owner)
+        {
+            const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            string url = typeof(PXEPluginAPI).GetMethod("GetServiceURL", Private).Invoke(Api, null) + "api/pxeplugin/getdocumentlist?entityid=1&showhidden=true&profileid=" + owner;
+            var answer = (ApiResponse)typeof(PXEPluginAPI).GetMethod("CallServer", Private).Invoke(Api, new object[] { url });
+            return JArray.Parse(answer.Result.ToString()).Cast<JObject>().ToList();
         }
 
         public AddinSession Session

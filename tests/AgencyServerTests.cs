@@ -15,9 +15,10 @@ namespace Tests
     public class AgencyServerTests
     {
         readonly PXEPluginAPI api;
+        readonly AgencyFixture f;
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        public AgencyServerTests(AgencyFixture f) { api = f.Api; }
+        public AgencyServerTests(AgencyFixture f) { this.f = f; api = f.Api; }
 
         [Fact]
         public void ConnectAcceptsOnlyTheRightPassword()
@@ -97,7 +98,7 @@ namespace Tests
                 api.UploadFile(1, spec, seq, data.Skip(seq * Chunk).Take(Chunk).ToArray());
             int id = api.AddServerFileToTFile(1, spec, "Big mail " + Run, 1002, 1002, TFObjectTypes.Client, 0, null);
             Assert.True(id > 0);
-            Assert.Contains(api.GetDocumentList(1, 1002, "O", "1/1/1970", "1/1/2030", true, 1), d => d.TFDocumentID == id && d.Filename == "Big " + Run + ".msg");
+            Assert.Contains(api.GetDocumentList(1, 1002, "O", "1/1/1970", "1/1/2100", true, 1), d => d.TFDocumentID == id && d.Filename == "Big " + Run + ".msg");
 
             var got = new MemoryStream();
             DocumentChunk c = api.GetDocumentContents(1, id, false, 0, false, "", 0, Chunk, false);
@@ -112,7 +113,9 @@ namespace Tests
             int emails = api.GetCategories().Single(k => k.Category == "Emails" && k.ParentID == 0).TFCategoryID;
             Assert.True(api.SetAttachmentCount(id, 2));
             Assert.True(api.AssignCategory(id, emails));
-            Assert.Contains(api.GetDocumentList(1, 1002, "O", "1/1/1970", "1/1/2030", true, emails), d => d.TFDocumentID == id);
+            Assert.Contains(api.GetDocumentList(1, 1002, "O", "1/1/1970", "1/1/2100", true, emails), d => d.TFDocumentID == id);
+            api.UpdateDocPrintDate(id, new DateTime(2026, 3, 4, 10, 30, 0));
+            Assert.Equal(new DateTime(2026, 3, 4, 10, 30, 0), (DateTime)f.RawDocuments(1002).Single(d => (int)d["TFDocumentID"] == id)["PrintDate"]);
             Assert.False(api.AssignCategory(id, 9999));
             Assert.Equal(0, api.AddServerFileToTFile(1, @"Temp\never uploaded.msg", "x", 1002, 1002, TFObjectTypes.Client, 0, null));
         }
@@ -130,7 +133,7 @@ namespace Tests
             var note = new Note { Title = "Call " + Run, Text = "Spoke to Alice", Assigned = api.GetEmployeeID(@"demoagency\jsmith") };
             int id = api.InsertNoteWIDs(1, 1001, 0, 0, note, new List<int> { 0, 103 });
             Assert.True(id > 0);
-            Assert.Contains(api.GetDocumentList(1, 1001, "O", "1/1/1970", "1/1/2030", true, 0), d => d.TFDocumentID == id && d.Description == note.Title);
+            Assert.Contains(api.GetDocumentList(1, 1001, "O", "1/1/1970", "1/1/2100", true, 0), d => d.TFDocumentID == id && d.Description == note.Title);
             Assert.Equal(-1, api.InsertNoteWIDs(1, 999999, 0, 0, note, new List<int> { 0 }));
         }
 

@@ -64,18 +64,7 @@ namespace Tests
             Assert.True(f.Session.Click(control));
         }
 
-        static readonly MethodInfo CallServer = typeof(PXEPluginAPI).GetMethod("CallServer", BindingFlags.NonPublic | BindingFlags.Instance),
-            ServiceUrl = typeof(PXEPluginAPI).GetMethod("GetServiceURL", BindingFlags.NonPublic | BindingFlags.Instance);
-
-        /// <summary>
-        /// The profile's documents as the server's getdocumentlist route answers (DocumentInfo drops AttachmentCount,
-        /// CategoryID, RefIDType, GroupName and Notify), those whose description starts with <paramref name="start"/>.
-        /// </summary>
-        List<JObject> Docs(int owner, string start)
-        {
-            var api = (ApiResponse)CallServer.Invoke(f.Api, new object[] { ServiceUrl.Invoke(f.Api, null) + "api/pxeplugin/getdocumentlist?entityid=1&showhidden=true&profileid=" + owner });
-            return JArray.Parse(api.Result.ToString()).Cast<JObject>().Where(d => ((string)d["Description"]).StartsWith(start)).ToList();
-        }
+        List<JObject> Docs(int owner, string start) => f.RawDocuments(owner).Where(d => ((string)d["Description"]).StartsWith(start)).ToList();
 
         JObject Doc(int owner, string start) => Assert.Single(Docs(owner, start));
 
