@@ -19,7 +19,6 @@ namespace XEOutlook2007
         #region Members
 
         #region Static Fields
-        static ThisAddIn addin = null;
         static ThisAddIn gAddin = null;
         static int entity = 0;
         internal static Microsoft.Office.Core.IRibbonUI m_Ribbon = null;
