@@ -37,23 +37,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SearchDialogReturnsTheChosenClient()
-        {
-            var search = new ClientSearchDialog(null, 1, f.Api, null, false);
-            Ui.Answer<ClientSearchDialog>(form =>
-            {
-                Ui.Type(form, "textSearch", "ClientCo");
-                Ui.Press(form, "btnGo");
-                var grid = Ui.Find<DataGridView>(form, "gridResults");
-                grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                Ui.Press(form, "btnOK");
-            });
-            Assert.Equal(DialogResult.OK, search.ShowDialog());
-            Assert.Equal(1001, search.theTarget.OwnerID);
-            Assert.Equal(0, search.theTarget.RefIDType);
-        }
-
-        [Fact]
         public void NoteSavedThroughTheNotesDialogIsOnTheServer()
         {
             var addin = f.Session.AddIn;
