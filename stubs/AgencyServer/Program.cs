@@ -71,7 +71,7 @@ class Store {
         foreach (var d in docs) { d.Data = Encoding.UTF8.GetBytes(d.Text ?? ""); d.Text = null; d.LastUpdateDt = today.AddDays(-d.DaysAgo).AddHours(9); }
         foreach (var a in appts) {
             a.StartDt = today.AddDays(a.Offset) + (a.AllDayInd ? TimeSpan.Zero : TimeSpan.Parse(a.Time, CultureInfo.InvariantCulture));
-            a.EndDt = a.AllDayInd ? a.StartDt.AddDays(Math.Max(1, a.Duration)) : a.StartDt.AddMinutes(a.Minutes);
+            a.EndDt = a.AllDayInd ? a.StartDt.AddDays(a.Duration + 1) : a.StartDt.AddMinutes(a.Minutes);
             if (a.Recurrence is not Rec r) continue;
             r.EndDt = r.EndOffset is int e ? today.AddDays(e) : DateTime.MaxValue; // MaxValue: no end
             if (r.DayNo < 0) r.DayNo = a.StartDt.Day;   // -1 in the seed: the start date's day / month / week of month
