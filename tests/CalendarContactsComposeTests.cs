@@ -55,6 +55,7 @@ namespace Tests
             Assert.True(renewal.ReminderSet && renewal.ReminderMinutesBeforeStart == 15 && !renewal.AllDayEvent && !renewal.IsRecurring);
             Assert.True(One(9002).AllDayEvent);
             Assert.Equal(t.AddDays(3), One(9002).Start);
+            foreach (var a in f.Api.GetEmployeeAppointments(t, t.AddDays(30), false).Where(a => a.AllDayInd)) Assert.Equal(a.EndDt, One(a.AppointmentId).End);
             Assert.Equal(60, One(9003).ReminderMinutesBeforeStart);
             Assert.Equal((Outlook.OlRecurrenceType.olRecursDaily, 1, false, t.AddDays(14)), (Rec(9003).RecurrenceType, Rec(9003).Interval, Rec(9003).NoEndDate, Rec(9003).PatternEndDate));
             Assert.Equal((Outlook.OlRecurrenceType.olRecursWeekly, (Outlook.OlDaysOfWeek)62, true), (Rec(9004).RecurrenceType, Rec(9004).DayOfWeekMask, Rec(9004).NoEndDate));
@@ -316,14 +317,15 @@ namespace Tests
             mail.To = "jsmith@demoagency.example";
             mail.Subject = "Region " + Guid.NewGuid().ToString("N").Substring(0, 6);
             mail.Body = "Please call me about the renewal.";
-            Assert.Null(s.ShowFormRegion(mail)); // off by default
+            Assert.Null(s.ShowFormRegion(mail, Outlook.OlFormRegionMode.olFormRegionRead)); // off by default
             bool window = s.AddIn.GetSettings().ClientDetailsFormRegionReadingWindow;
             Options(d => Ui.Find<CheckBox>(d, "chkEmailWindow").Checked = true);
+            Assert.Null(s.ShowFormRegion(mail, Outlook.OlFormRegionMode.olFormRegionPreview)); // the reading pane's option is still off
             var host = new Form();
             Microsoft.Office.Tools.Outlook.FormRegionBase region = null;
             try
             {
-                region = s.ShowFormRegion(mail);
+                region = s.ShowFormRegion(mail, Outlook.OlFormRegionMode.olFormRegionRead);
                 host.Controls.Add(region);
                 host.Show();
                 Assert.Equal("ClientCo Ltd\r\n1 Market Street\r\nSuite 4\r\nSpringfield, IL 62701\r\n\r\nPhone: 555-0101", Ui.Find<Label>(region, "lblClientDetail").Text);
@@ -347,11 +349,11 @@ namespace Tests
                 Assert.Contains("Message has been added to TorveRio", mail.Categories);
 
                 var sent = Folder(Outlook.OlDefaultFolders.olFolderSentMail).Items.OfType<Outlook.MailItem>().First(m => m.To.Contains("alice@clientco.example"));
-                var forSent = s.ShowFormRegion(sent);
+                var forSent = s.ShowFormRegion(sent, Outlook.OlFormRegionMode.olFormRegionRead);
                 forSent.CloseRegion();
                 Assert.StartsWith("ClientCo Ltd\r\n", Ui.Find<Label>(forSent, "lblClientDetail").Text); // sent mail: its recipient's client
                 s.AddIn.GetStatus().bLoggedIn = false;
-                try { Assert.Null(s.ShowFormRegion(mail)); }
+                try { Assert.Null(s.ShowFormRegion(mail, Outlook.OlFormRegionMode.olFormRegionRead)); }
                 finally { s.AddIn.GetStatus().bLoggedIn = true; }
             }
             finally

@@ -385,7 +385,7 @@ namespace Tests
             bool othersRunning = Process.GetProcessesByName("torverio").Any();
             var old = Options(new Dictionary<string, bool> { ["chkEmailWindow"] = true });
             var window = new Form(); // the message's window, with the client form region beside it
-            var region = f.Session.ShowFormRegion(mail);
+            var region = f.Session.ShowFormRegion(mail, Outlook.OlFormRegionMode.olFormRegionRead);
             var doubleClick = typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
             try
             {
@@ -447,9 +447,9 @@ namespace Tests
             var stranger = Receive(Stranger, "Labels");
             Assert.Equal("Add to XE with Search", Menu(Inbox, stranger));
             Assert.Equal("Add Selected to XE", Menu(Inbox, bob, stranger));
+            f.Session.Select(Inbox, new object[0]); // Outlook keeps the tab's first answer, whatever is selected later
             Assert.Equal(new[] { "btnTabAddSearch", "btnTabAddGroup", "btnImport", "btnOptions", "btnStatus", "btnLogout" },
                 f.Session.Evaluate(OutlookHost.AddinSession.Explorer).Where(c => c.Visible).Select(c => c.Id));
-            f.Session.Select(Inbox, new object[0]);
             Assert.Equal(new[] { "ctxAddFolder", "ctxChangeFolder" }, f.Session.Evaluate("ContextMenuFolder").Where(c => c.Visible).Select(c => c.Id));
         }
     }

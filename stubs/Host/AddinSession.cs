@@ -135,12 +135,15 @@ namespace OutlookHost
             foreach (var i in items) ex.AddToSelection(i);
         }
 
-        /// <summary>Shows the add-in's client form region for item (read mode, adjoining), or returns null when its factory declines.</summary>
-        public FormRegionBase ShowFormRegion(object item)
+        /// <summary>
+        /// Shows the add-in's client form region (adjoining) for item, or returns null when its factory declines. Mode is
+        /// olFormRegionPreview for the reading pane, olFormRegionRead for a message opened in its own window.
+        /// </summary>
+        public FormRegionBase ShowFormRegion(object item, Outlook.OlFormRegionMode mode)
         {
             var type = AddIn.GetType().Assembly.GetType("XEOutlook2007.ClientFormRegion+ClientFormRegionFactory", true);
             var factory = (IFormRegionFactory)Activator.CreateInstance(type);
-            if (!factory.IsDisplayedForItem(item, Outlook.OlFormRegionMode.olFormRegionRead, Outlook.OlFormRegionSize.olFormRegionTypeAdjoining)) return null;
+            if (!factory.IsDisplayedForItem(item, mode, Outlook.OlFormRegionSize.olFormRegionTypeAdjoining)) return null;
             var region = (FormRegionBase)factory.CreateFormRegion(new Outlook.FormRegion(item));
             region.ShowRegion(item);
             return region;

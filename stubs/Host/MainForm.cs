@@ -1,5 +1,6 @@
 // Stand-in for Outlook's windows: the explorer (folder tree, item list, reading pane with the add-in's
-// form region, the add-in's ribbon tab and context menus) and the mail compose inspector.
+// form region, the add-in's ribbon tab and context menus), the read inspector a double-click opens, and
+// the mail compose inspector.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -45,15 +46,14 @@ namespace OutlookHost
         readonly Button deliver = new Button { AutoSize = true };
         readonly TreeView tree = new TreeView { HideSelection = false };
         readonly ListView list = new ListView { View = View.Details, FullRowSelect = true, MultiSelect = true, HideSelection = false };
-        readonly Panel reading = new Panel();
-        readonly TextBox text = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, BackColor = SystemColors.Window };
+        readonly ReadingPane reading;
         readonly List<Outlook.Items> watched = new List<Outlook.Items>(); // ItemAdd needs its Items kept alive
-        Control region;
         bool pending;
 
         public MainForm(AddinSession session)
         {
             s = session; app = s.Application;
+            reading = new ReadingPane(s, Outlook.OlFormRegionMode.olFormRegionPreview);
             Text = "Outlook (stand-in) - " + app.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox).Store.DisplayName;
             Size = new Size(1300, 740);
             var compose = new Button { Text = "New message", AutoSize = true };
@@ -70,13 +70,13 @@ namespace OutlookHost
             Ui.Add(split.Panel2, right, DockStyle.Fill);
             Ui.Add(right.Panel1, list, DockStyle.Fill);
             Ui.Add(right.Panel2, reading, DockStyle.Fill);
-            Ui.Add(reading, text, DockStyle.Fill);
             foreach (var (h, w) in new[] { ("From / Name", 110), ("To / E-mail", 110), ("Subject", 160), ("Date", 105), ("Categories", 220) }) list.Columns.Add(h, w);
 
             AddFolder(tree.Nodes, app.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox).Store.GetRootFolder());
             tree.Nodes[0].Expand();
             tree.AfterSelect += (o, e) => { s.Select((Outlook.MAPIFolder)e.Node.Tag, new object[0]); RefreshList(); };
             list.SelectedIndexChanged += (o, e) => { if (!pending) { pending = true; BeginInvoke((Action)SelectionChanged); } };
+            list.DoubleClick += (o, e) => { if (list.FocusedItem?.Tag is Outlook.MailItem m) ReadingPane.Open(s, m, this); };
             list.MouseDown += (o, e) =>
             {
                 var hit = list.GetItemAt(e.X, e.Y);
@@ -171,19 +171,46 @@ namespace OutlookHost
         {
             pending = false;
             var sel = SyncSelection();
+            reading.ShowItem(sel.Count == 1 ? sel[0] : null);
+        }
+    }
+
+    /// <summary>An item's text and, for a mail, the add-in's form region asked in the pane's mode: Preview in the explorer's reading pane, Read in a read inspector.</summary>
+    sealed class ReadingPane : Panel
+    {
+        readonly AddinSession s;
+        readonly Outlook.OlFormRegionMode mode;
+        readonly TextBox text = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, BackColor = SystemColors.Window };
+        Control region;
+
+        public ReadingPane(AddinSession session, Outlook.OlFormRegionMode mode) { s = session; this.mode = mode; Ui.Add(this, text, DockStyle.Fill); }
+
+        /// <summary>A mail opened in its own window, as Outlook's read inspector: the item's Inspector while it is open.</summary>
+        public static void Open(AddinSession s, Outlook.MailItem mail, Form owner)
+        {
+            mail.Display();
+            var inspector = s.Application.ActiveInspector();
+            var window = new Form { Text = mail.Subject + " - Message", Size = new Size(720, 560) };
+            var pane = Ui.Add(window, new ReadingPane(s, Outlook.OlFormRegionMode.olFormRegionRead), DockStyle.Fill);
+            window.Load += (o, e) => pane.ShowItem(mail);
+            window.FormClosed += (o, e) => { pane.ShowItem(null); inspector.Close(Outlook.OlInspectorClose.olDiscard); };
+            window.Show(owner);
+        }
+
+        public void ShowItem(object item)
+        {
             if (region != null) { (region as Microsoft.Office.Tools.Outlook.FormRegionBase)?.CloseRegion(); region.Dispose(); region = null; }
-            var item = sel.Count == 1 ? sel[0] : null;
             text.Text = item == null ? "" : string.Join(Environment.NewLine, item.GetType().GetProperties()
                 .Where(p => p.Name != "Body" && (p.PropertyType == typeof(string) || p.PropertyType == typeof(DateTime)))
                 .Select(p => (p.Name, v: Ui.Text(p.GetValue(item)))).Where(p => p.v != "").Select(p => $"{p.Name}: {p.v}")
                 .Concat(((Ui.Prop(item, "Attachments") as System.Collections.IEnumerable)?.Cast<object>() ?? new object[0]).Select(a => "Attachment: " + Ui.Prop(a, "FileName")))
                 .Concat(new[] { "", Ui.Text(Ui.Prop(item, "Body")) }));
             if (!(item is Outlook.MailItem)) return;
-            try { region = s.ShowFormRegion(item); }
+            try { region = s.ShowFormRegion(item, mode); }
             catch (Exception ex) { Console.Error.WriteLine("form region failed: " + ex); }
             if (region == null) return;
             region.Height = Math.Max(region.Height, 240);
-            Ui.Add(reading, region, DockStyle.Bottom);
+            Ui.Add(this, region, DockStyle.Bottom);
             text.BringToFront();
         }
     }
