@@ -194,6 +194,12 @@ namespace Tests
             Assert.Equal(-1, a.InsertNoteWIDs(2, 1003, 0, 0, note, new List<int>())); // POST: 401, no retry
             Assert.NotNull(a.GetEmployees());                                         // GET: 401, log in, retry
             Assert.True(a.InsertNoteWIDs(2, 1003, 0, 0, note, new List<int>()) > 0);
+
+            const string Key = @"HKEY_LOCAL_MACHINE\SOFTWARE\VELTEVIK\TorveRio\Install\";
+            object address = Microsoft.Win32.Registry.GetValue(Key, "WebServiceAddress", "");
+            Microsoft.Win32.Registry.SetValue(Key, "WebServiceAddress", address + "gone/"); // a path the server does not serve: HTTP 404
+            try { Assert.Equal(-1, a.InsertNoteWIDs(2, 1003, 0, 0, note, new List<int>())); } // POST: the failure value, no exception
+            finally { Microsoft.Win32.Registry.SetValue(Key, "WebServiceAddress", address); }
         }
     }
 }

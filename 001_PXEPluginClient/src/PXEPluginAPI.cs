@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using PxeServices;
 using System.Threading.Tasks;
 using System.Diagnostics;
+using System.Globalization;
 using PxeServices.PxeSystem;
 using PxeServices.Documents;
 using PxeServices.Crm;
@@ -264,7 +265,7 @@ namespace PXEPluginClient
         public void UpdateDocPrintDate(int docID, DateTime printDate)
         {
             string URL = GetServiceURL();
-            URL = URL + "api/pxeplugin/UpdateDocPrintDate?docid=" + docID + "&printdate=" + printDate;
+            URL = URL + "api/pxeplugin/UpdateDocPrintDate?docid=" + docID + "&printdate=" + Uri.EscapeDataString(printDate.ToString(CultureInfo.InvariantCulture));
 
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
             ApiResponse api = CallServer(URL);
@@ -1118,7 +1119,7 @@ namespace PXEPluginClient
 
         public AppointmentList GetEmployeeAppointments(DateTime startDate, DateTime endDate, bool includeDeleted)
         {
-            String URL = GetServiceURL() + "api/pxeplugin/GetEmployeeAppointments?startdate=" + startDate + "&enddate=" + endDate + "&includedeleted=" + includeDeleted;
+            String URL = GetServiceURL() + "api/pxeplugin/GetEmployeeAppointments?startdate=" + Uri.EscapeDataString(startDate.ToString(CultureInfo.InvariantCulture)) + "&enddate=" + Uri.EscapeDataString(endDate.ToString(CultureInfo.InvariantCulture)) + "&includedeleted=" + includeDeleted;
 
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
             ApiResponse api = CallServer(URL);
@@ -1277,10 +1278,16 @@ namespace PXEPluginClient
 
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
 
-            URL = URL + "api/PXEPluginauth/Get?agencyname=" + Uri.EscapeDataString(agencyName) + "&username=" + Uri.EscapeDataString(userName) + "&password=" + HttpUtility.UrlEncode(password);
+            // the credentials travel in the request body, never in the URL
+            URL = URL + "api/PXEPluginauth/Post";
+            var credentials = new FormUrlEncodedContent(new Dictionary<string, string> { { "agencyname", agencyName }, { "username", userName }, { "password", password } });
 
             var http = new HttpClient();
-            Task<string> result = http.GetStringAsync(URL);
+            Task<string> result = http.PostAsync(URL, credentials).ContinueWith(t =>
+            {
+                using (http) using (HttpResponseMessage response = t.Result)
+                    return response.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result;
+            });
 
             return result;
         }
@@ -1326,6 +1333,13 @@ namespace PXEPluginClient
                 string strapi = contentresulttask.Result;
                 api = JsonConvert.DeserializeObject<ApiResponse>(strapi);
             }
+            else
+            {
+                // the HTTP status stands in for the envelope, so callers return their failure value
+                api = new ApiResponse { StatusCode = result.StatusCode };
+            }
+            result.Dispose();
+            http.Dispose();
 
             return api;
         }
@@ -1340,6 +1354,7 @@ namespace PXEPluginClient
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
 
             Task<string> result = http.GetStringAsync(url);
+            result.ContinueWith(t => http.Dispose());
 
             return result;
         }
@@ -1349,8 +1364,8 @@ namespace PXEPluginClient
             string URL = string.Empty;
 
             // get web services URL from registry
-            RegistryKey RegKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
-            RegKey = RegKey.OpenSubKey(@"SOFTWARE\VELTEVIK\TorveRio\Install");
+            RegistryKey BaseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+            RegistryKey RegKey = BaseKey.OpenSubKey(@"SOFTWARE\VELTEVIK\TorveRio\Install");
 
             object val = RegKey.GetValue(XEWEBSERVICENAME);
             if (val != null)
@@ -1383,6 +1398,8 @@ namespace PXEPluginClient
                     URL = "https://" + URL + "/pxemain";
                 }
             }
+            RegKey.Close();
+            BaseKey.Close();
 
             if (!URL.EndsWith("/"))
             {

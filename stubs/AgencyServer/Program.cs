@@ -18,8 +18,9 @@ wb.Logging.SetMinimumLevel(LogLevel.Warning);
 wb.WebHost.ConfigureKestrel(k => k.ListenLocalhost(port, l => l.UseHttps(X509CertificateLoader.LoadPkcs12FromFile(Path.Combine(certs, "localhost.pfx"), ""))));
 var app = wb.Build();
 var st = new Store(Path.Combine(AppContext.BaseDirectory, "seed.json"));
-app.MapGet("/pxemain/api/pxepluginauth/get", (HttpRequest r) => {
-    lock (st) return Results.Text(st.Login(r.Query["agencyname"], r.Query["username"], r.Query["password"]), "application/json");
+app.MapPost("/pxemain/api/pxepluginauth/post", async (HttpRequest r) => { // the credentials come in a form body, never in the URL
+    var f = await r.ReadFormAsync();
+    lock (st) return Results.Text(st.Login(f["agencyname"], f["username"], f["password"]), "application/json");
 });
 app.Map("/pxemain/api/pxeplugin/{action}", async (HttpContext c, string action) => {
     var body = c.Request.Method == "POST" ? await new StreamReader(c.Request.Body).ReadToEndAsync() : "";
