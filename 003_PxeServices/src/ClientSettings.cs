@@ -97,20 +97,22 @@ namespace PxeServices
 			var knownDomain = isKnownDomain( webServiceAddress );
 			try
 			{
-				WebClient client = new WebClient();
-				Uri webServiceAddressUri = new Uri( webServiceAddress );
-				string newDomain = client.DownloadString( "https://" + webServiceAddressUri.Host + "/pxesite/api/security/getagencyhost?agency=" + HttpUtility.UrlEncode( AgencyName ) );
-				// The endpoint returns a JSON string, so the surrounding quotes are stripped to
-				// leave a bare host name.
-				newDomain = newDomain.Replace( "\"", "" );
-				if ( !String.IsNullOrEmpty( newDomain ) && !newDomain.Equals( webServiceAddressUri.Host ) && isKnownDomain( newDomain ) )
+				using ( WebClient client = new WebClient() )
 				{
-					string newWebServiceAddress = "https://" + newDomain + "/pxeservices/";
-					// Persists both the full address and the bare domain, so the next read starts
-					// from the new host.
-					WebServiceAddress = newWebServiceAddress;
-					SetRegistryString( "URL", newDomain );
-					return newWebServiceAddress;
+					Uri webServiceAddressUri = new Uri( webServiceAddress );
+					string newDomain = client.DownloadString( "https://" + webServiceAddressUri.Host + "/pxesite/api/security/getagencyhost?agency=" + HttpUtility.UrlEncode( AgencyName ) );
+					// The endpoint returns a JSON string, so the surrounding quotes are stripped to
+					// leave a bare host name.
+					newDomain = newDomain.Replace( "\"", "" );
+					if ( !String.IsNullOrEmpty( newDomain ) && !newDomain.Equals( webServiceAddressUri.Host ) && isKnownDomain( newDomain ) )
+					{
+						string newWebServiceAddress = "https://" + newDomain + "/pxeservices/";
+						// Persists both the full address and the bare domain, so the next read starts
+						// from the new host.
+						WebServiceAddress = newWebServiceAddress;
+						SetRegistryString( "URL", newDomain );
+						return newWebServiceAddress;
+					}
 				}
 			}
 			catch
@@ -132,13 +134,15 @@ namespace PxeServices
 		{
 			try
 			{
-				WebClient client = new WebClient();
-				string domain = client.DownloadString( "https://app.agencyhost.example/pxesite/api/security/getagencyhost?agency=" + HttpUtility.UrlEncode( AgencyName ) + "&onlyUpdated=false" );
-				domain = domain.Replace( "\"", "" );
-				if ( !String.IsNullOrEmpty( domain ) && isKnownDomain( domain ) )
+				using ( WebClient client = new WebClient() )
 				{
-					string newWebServiceAddress = "https://" + domain + "/pxeservices/";
-					return newWebServiceAddress;
+					string domain = client.DownloadString( "https://app.agencyhost.example/pxesite/api/security/getagencyhost?agency=" + HttpUtility.UrlEncode( AgencyName ) + "&onlyUpdated=false" );
+					domain = domain.Replace( "\"", "" );
+					if ( !String.IsNullOrEmpty( domain ) && isKnownDomain( domain ) )
+					{
+						string newWebServiceAddress = "https://" + domain + "/pxeservices/";
+						return newWebServiceAddress;
+					}
 				}
 			}
 			catch

@@ -220,10 +220,6 @@ namespace PxeServices
 			}
 		}
 
-		/// <summary>
-		/// No fault handler here, so a faulted ServerFile proxy stays cached until some other
-		/// change resets the proxies.
-		/// </summary>
 		public PxeServices.Documents.IServerFile ServerFile
 		{
 			get
@@ -233,15 +229,13 @@ namespace PxeServices
 					PxeServices.Documents.DocumentsServerFile clsProxy = null;
                     clsProxy = new PxeServices.Documents.DocumentsServerFile(mclsBinding, CreateEndpointAddress("Documents/ServerFile"));
 					AddEndpointBehaviors(clsProxy.Endpoint);
+                    AddFaultTolerance(clsProxy);
 					mclsServerFile = clsProxy;
 				}
 				return mclsServerFile;
 			}
         }
 
-        /// <summary>
-        /// Like ServerFile, this proxy is not reset on fault.
-        /// </summary>
         public PxeServices.Documents.IDocuments Documents
         {
             get
@@ -251,6 +245,7 @@ namespace PxeServices
                     PxeServices.Documents.DocumentsClient clsProxy = null;
                     clsProxy = new PxeServices.Documents.DocumentsClient(mclsBinding, CreateEndpointAddress("Documents/Documents"));
                     AddEndpointBehaviors(clsProxy.Endpoint);
+                    AddFaultTolerance(clsProxy);
                     mclsDocuments = clsProxy;
                 }
                 return mclsDocuments;
@@ -266,6 +261,7 @@ namespace PxeServices
                     PxeServices.Documents.ReportingClient clsProxy = null;
                     clsProxy = new PxeServices.Documents.ReportingClient(mclsBinding, CreateEndpointAddress("Documents/Reporting"));
                     AddEndpointBehaviors(clsProxy.Endpoint);
+                    AddFaultTolerance(clsProxy);
                     mclsReporting = clsProxy;
                 }
                 return mclsReporting;
@@ -431,16 +427,23 @@ namespace PxeServices
 		}
 
 		/// <summary>
-		/// Only drops the references. The old proxies are not closed here.
+		/// Aborts the old proxies, so their channels close now, and drops the references.
 		/// </summary>
 		private void ResetProxies()
 		{
+			foreach (object clsProxy in new object[] { mclsDiagnostics, mclsAgency, mclsLegacy == null ? null : mclsLegacy.Internal, mclsCalendar, mclsClients, mclsContacts,
+				mclsIndividuals, mclsNotes, mclsPolicies, mclsClaims, mclsServerFile, mclsSession, mclsDocuments, mclsReporting })
+			{
+				ICommunicationObject clsChannel = clsProxy as ICommunicationObject;
+				if (clsChannel != null) clsChannel.Abort();
+			}
 			mclsDiagnostics = null;
 			mclsAgency = null;
             mclsLegacy = null;
 			mclsCalendar = null;
 			mclsClients = null;
 			mclsContacts = null;
+			mclsIndividuals = null;
             mclsNotes = null;
 			mclsPolicies = null;
 			mclsClaims = null;
