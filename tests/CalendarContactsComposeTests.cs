@@ -267,6 +267,12 @@ namespace Tests
                 Ui.Answer<OptionsDialog>(d => { shown = (Ui.Find<CheckBox>(d, "chkReadingPane").Checked, Ui.Find<NumericUpDown>(d, "selectorCalDays").Value); Ui.Press(d, "btnCancel"); });
                 Assert.True(f.Session.Click("btnOptions"));
                 Assert.Equal((!pane, (decimal)newDays), shown);
+
+                settings.SyncCalDays = 0; // an unset stored value, outside the selector's 1 to 90: the dialog still opens, at 1
+                decimal unset = 0;
+                Ui.Answer<OptionsDialog>(d => { unset = Ui.Find<NumericUpDown>(d, "selectorCalDays").Value; Ui.Press(d, "btnCancel"); });
+                Assert.True(f.Session.Click("btnOptions"));
+                Assert.Equal(1m, unset);
             }
             finally { Options(d => { Ui.Find<CheckBox>(d, "chkReadingPane").Checked = pane; Ui.Find<NumericUpDown>(d, "selectorCalDays").Value = days; }); }
             Assert.Equal((pane, days), (new Settings().ClientDetailsFormRegionReadingPane, new Settings().SyncCalDays));

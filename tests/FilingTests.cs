@@ -188,6 +188,17 @@ namespace Tests
                 Click("ctxAddQuick", Inbox, stranger);
             NotFiled(stranger);
             Assert.Contains(NotFound, stranger.Categories);
+
+            // a quick add cancelled in its dialog leaves the next group add marking an unknown recipient
+            var toNobody = Send("nobody@nowhere.example", "Quick add cancelled");
+            using (Every<DocumentNameDialog>(d => Ui.Press(d, "btnCancel")))
+                Click("ctxAddQuick", SentItems, toNobody);
+            Assert.Null(toNobody.Categories);
+            using (Boxes(new List<string>()))
+            using (Every<LinkFailedDialog>(d => Ui.Press(d, "btnOK")))
+            using (Every<DocumentNameDialog>(d => Describe(d, null)))
+                Click("ctxAddGroup", SentItems, toNobody);
+            Assert.Contains(NotFound, toNobody.Categories);
         }
 
         [Fact]
@@ -206,6 +217,16 @@ namespace Tests
                 Click("btnTabAddSearch", SentItems, sent);
             Assert.Equal(15, (int)Doc(3001, sent.Subject + " (")["RefIDType"]);
             Filed(sent, 3001, 15);
+
+            var mail = Receive(Bob, "Search with receipt"); // a read receipt selected after a message goes to the same target
+            var receipt = new Outlook.ReportItem { SenderEmailAddress = Bob, SenderName = "Bob Brown", Subject = "Read: Search " + id, Body = "Your message was read." };
+            App.Deliver(receipt);
+            using (Every<ClientSearchDialog>(d => Choose(d, "Bob")))
+            using (Every<DocumentNameDialog>(d => Describe(d, null)))
+                Click("ctxAddSearch", Inbox, mail, receipt);
+            Filed(mail, 1002, 0);
+            Doc(1002, receipt.Subject + " (");
+            Assert.Contains(Added, receipt.Categories);
         }
 
         [Fact]
@@ -325,6 +346,17 @@ namespace Tests
                 var otherReply = Receive(Bob, "Never filed").Reply();
                 otherReply.Send();
                 NotFiled(otherReply);
+
+                var gone = Receive(Bob, "Profile gone"); // filed for a profile the server no longer has: its reply is left alone
+                gone.PropertyAccessor.SetProperty(Mapi + "TorveRioEmail", true);
+                gone.PropertyAccessor.SetProperty(Mapi + "TorveRioOwnerID", "999999");
+                string log = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "XE2007.log");
+                Func<int> failures = () => File.Exists(log) ? File.ReadAllLines(log).Count(l => l.Contains("Error processing Sent Items item")) : 0;
+                int before = failures();
+                var goneReply = gone.Reply();
+                goneReply.Send();
+                NotFiled(goneReply);
+                Assert.Equal(before, failures());
             }
             finally { Options(old); }
         }
@@ -451,6 +483,10 @@ namespace Tests
             Assert.Equal(new[] { "btnTabAddSearch", "btnTabAddGroup", "btnImport", "btnOptions", "btnStatus", "btnLogout" },
                 f.Session.Evaluate(OutlookHost.AddinSession.Explorer).Where(c => c.Visible).Select(c => c.Id));
             Assert.Equal(new[] { "ctxAddFolder", "ctxChangeFolder" }, f.Session.Evaluate("ContextMenuFolder").Where(c => c.Visible).Select(c => c.Id));
+            Assert.DoesNotContain(f.Session.Evaluate("ContextMenuFolder", Inbox.Folders.Add("Empty " + id)), c => c.Id == "ctxAddFolder" && c.Visible); // the right-clicked folder counts
+            var ribbon = (Ribbon2)f.Session.Ribbon; // nothing selected: the callbacks answer false
+            Assert.False(ribbon.vAddToXEQuick(null));
+            Assert.False(ribbon.vOpenClient(null));
         }
     }
 }

@@ -208,16 +208,16 @@ namespace XEOutlook2007
                 double temp;
                 if (txtSSN.Text.Length > 0)
                 {
-                    // Requires exactly 9 characters after dash removal that parse as a number.
-                    if (!double.TryParse(txtSSN.Text, out temp) || txtSSN.Text.Length != 9)
+                    // Requires exactly 9 digits after dash removal.
+                    if (!double.TryParse(txtSSN.Text, System.Globalization.NumberStyles.None, null, out temp) || txtSSN.Text.Length != 9)
                     {
                         MessageBox.Show("Invalid SSN");
                         pass = false;
                     }
                 }
-                else if (txtTaxID.Text.Length > 0)
+                if (txtTaxID.Text.Length > 0)
                 {
-                    if (!double.TryParse(txtTaxID.Text, out temp) || txtTaxID.Text.Length != 9)
+                    if (!double.TryParse(txtTaxID.Text, System.Globalization.NumberStyles.None, null, out temp) || txtTaxID.Text.Length != 9)
                     {
                         MessageBox.Show("Invalid Tax ID");
                         pass = false;

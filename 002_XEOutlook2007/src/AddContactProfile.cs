@@ -186,16 +186,16 @@ namespace XEOutlook2007
                 double nbr;
                 if (txtSSN.Text.Length > 0)
                 {
-                    // The value must be nine characters long and parse as a number.
-                    if (!double.TryParse(txtSSN.Text, out nbr) || txtSSN.Text.Length != 9)
+                    // The value must be nine digits long.
+                    if (!double.TryParse(txtSSN.Text, System.Globalization.NumberStyles.None, null, out nbr) || txtSSN.Text.Length != 9)
                     {
                         MessageBox.Show("Invalid SSN");
                         rtnValue = false;
                     }
                 }
-                else if (txtTaxID.Text.Length > 0)
+                if (txtTaxID.Text.Length > 0)
                 {
-                    if (!double.TryParse(txtTaxID.Text, out nbr) || txtTaxID.Text.Length != 9)
+                    if (!double.TryParse(txtTaxID.Text, System.Globalization.NumberStyles.None, null, out nbr) || txtTaxID.Text.Length != 9)
                     {
                         MessageBox.Show("Invalid Tax ID");
                         rtnValue = false;
@@ -294,7 +294,7 @@ namespace XEOutlook2007
             // The code is the first two letters of the sort name in upper case, then a 12-digit
             // timestamp, then the employee ID. For example, sort "Smith J" and employee 42 give
             // "SM" + 12 digits + "42".
-            txtContactID.Text = Left(cboSortItem.ToUpper(), 2) + System.DateTime.Now.ToString("yyMMddhhmmss") + employeeID.ToString();
+            txtContactID.Text = Left(cboSortItem.ToUpper(), 2) + System.DateTime.Now.ToString("yyMMddHHmmss") + employeeID.ToString();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

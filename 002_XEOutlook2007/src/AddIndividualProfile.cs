@@ -203,7 +203,7 @@ namespace XEOutlook2007
 
                 if (txtSSN.Text.Length > 0)
                 {
-                    bool isNumber = double.TryParse(txtSSN.Text, out number);
+                    bool isNumber = double.TryParse(txtSSN.Text, System.Globalization.NumberStyles.None, null, out number);
 
                     if (!isNumber || txtSSN.Text.Length != 9)
                     {
@@ -212,9 +212,9 @@ namespace XEOutlook2007
                     }
                 }
 
-                else if (txtTaxID.Text.Length > 0)
+                if (txtTaxID.Text.Length > 0)
                 {
-                    bool isNumber = double.TryParse(txtTaxID.Text, out number);
+                    bool isNumber = double.TryParse(txtTaxID.Text, System.Globalization.NumberStyles.None, null, out number);
 
                     if (!isNumber || txtTaxID.Text.Length != 9)
                     {

@@ -73,6 +73,8 @@ namespace XEOutlook2007
 
         private void ClientFormRegion_FormRegionClosed(object sender, System.EventArgs e)
         {
+            if (currentEmail != null)
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(currentEmail);
         }
 
         /// <summary>
@@ -224,8 +226,6 @@ namespace XEOutlook2007
             bool emailIsSender = (currentEmail.ReceivedByName == null);
 
             ThisAddIn.GetAddin().AddOneEmail(currentEmail, true, !emailIsSender, emailIsSender, false);
-
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(currentEmail);
         }
 
         /// <summary> 

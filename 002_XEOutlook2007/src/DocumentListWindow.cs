@@ -409,6 +409,10 @@ namespace XEOutlook2007
 
         private void buttonAttach_Click(object sender, EventArgs e)
         {
+            // A double-click on a document's text raises both grid double-click events; the second
+            // finds the dialog already answered.
+            if (DialogResult != DialogResult.None) return;
+
             // Nothing to download without a chosen result and at least one document.
             if (gridResults.RowCount == 0 || gridDocs.RowCount == 0)
                 return;
@@ -458,6 +462,7 @@ namespace XEOutlook2007
                 localExt = Path.GetExtension(localFile);
 
                 // File already exists so rename file
+                FileStream sw = null;
                 try
                 {
                     int i = 1;
@@ -477,7 +482,7 @@ namespace XEOutlook2007
                     DocumentChunk C;
                     int chunkIdx = 0;
                     int TotalRead = 0;
-                    FileStream sw = new FileStream(localFile, FileMode.Create);
+                    sw = new FileStream(localFile, FileMode.Create);
                     // The first request asks for chunk 0 with the continuation flag off and no
                     // fetch id. Every later request sets the flag and passes the FileFetchID from
                     // the latest response, so the server can tie the chunks together.
@@ -516,8 +521,9 @@ namespace XEOutlook2007
                 }
                 catch (Exception err)
                 {
-                    // A failed document is reported and the loop moves on to the next selected
-                    // row.
+                    // A failed document is reported, its file closed, and the loop moves on to the
+                    // next selected row.
+                    if (sw != null) sw.Close();
                     ThisAddIn.HandleError("An error occured. The document could not be attached.", err.Message, true);
                 }
 

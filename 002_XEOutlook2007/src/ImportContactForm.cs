@@ -510,8 +510,9 @@ namespace XEOutlook2007
                 return;
 
             // With full-row selection a click on any cell selects the row, so this toggles that
-            // row's Add box. The cast needs a non-null bool in that cell.
-            if (senderGrid.CurrentRow.Selected)
+            // row's Add box; a click on a column header (row -1) toggles nothing. The cast needs a
+            // non-null bool in that cell.
+            if (e.RowIndex >= 0 && senderGrid.CurrentRow.Selected)
             {
                 if ((bool)senderGrid.CurrentRow.Cells[0].Value == true)
                 {

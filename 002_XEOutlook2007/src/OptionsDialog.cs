@@ -61,10 +61,9 @@ namespace XEOutlook2007
 
       this.chkSync.Checked = this.theSettings.SyncCalendar;
 
-      // NumericUpDown throws ArgumentOutOfRangeException if the stored SyncCalDays is outside the
-      // 1 to 90 range set in InitializeComponent, so an out-of-range saved value stops the dialog
-      // from opening.
-      this.selectorCalDays.Value = this.theSettings.SyncCalDays;
+      // NumericUpDown throws ArgumentOutOfRangeException outside the 1 to 90 range set in
+      // InitializeComponent, so a stored SyncCalDays outside it is shown at the nearest end.
+      this.selectorCalDays.Value = Math.Max(this.selectorCalDays.Minimum, Math.Min(this.selectorCalDays.Maximum, this.theSettings.SyncCalDays));
 
       this.chkDescriptionPrompt.Checked = this.theSettings.PromptDocDescription;
 

@@ -181,8 +181,8 @@ namespace XEOutlook2007
         private void btnDone_Click(object sender, EventArgs e)
         {
 
-            // This check applies whatever pattern is selected, not only the weekly one.
-            if ((!chkWeeklyPatternFriday.Checked) && (!chkWeeklyPatternMonday.Checked) &&
+            // A weekly pattern needs at least one day of the week.
+            if (radioWeeklyPattern.Checked && (!chkWeeklyPatternFriday.Checked) && (!chkWeeklyPatternMonday.Checked) &&
                 (!chkWeeklyPatternSaturday.Checked) && (!chkWeeklyPatternSunday.Checked) &&
                 (!chkWeeklyPatternThursday.Checked) && (!chkWeeklyPatternTuesday.Checked) &&
                 (!chkWeeklyPatternWednesday.Checked) )

@@ -78,8 +78,9 @@ namespace XEOutlook2007
             {
                 olApplication = ThisAddIn.GetAddin().Application;
             }
-            // Outlook collections start at 1, so this is the first selected item. It needs at
-            // least one item selected in the active explorer.
+            // Outlook collections start at 1, so this is the first selected item; with nothing
+            // selected there is nothing to add.
+            if (olApplication.Application.ActiveExplorer().Selection.Count == 0) return;
             MailItem currItem = ThisAddIn.GetAddin().GetMailItem(olApplication.Application.ActiveExplorer().Selection[1]);
             // An item counts as sent when the current folder's name contains "sent" in any letter
             // case. Any folder named that way, not just Sent Items, is treated as sent.
@@ -94,6 +95,7 @@ namespace XEOutlook2007
             {
                 olApplication = ThisAddIn.GetAddin().Application;
             }
+            if (olApplication.Application.ActiveExplorer().Selection.Count == 0) return returnValue;
 
             MailItem currItem = ThisAddIn.GetAddin().GetMailItem(olApplication.Application.ActiveExplorer().Selection[1]);
 
@@ -138,6 +140,7 @@ namespace XEOutlook2007
             {
                 olApplication = ThisAddIn.GetAddin().Application;
             }
+            if (olApplication.Application.ActiveExplorer().Selection.Count == 0) return returnValue;
             MailItem mItem = ThisAddIn.GetAddin().GetMailItem(olApplication.Application.ActiveExplorer().Selection[1]);
             bool sent = olApplication.Application.ActiveExplorer().CurrentFolder.Name.ToLower().Contains("sent");
 
@@ -215,9 +218,8 @@ namespace XEOutlook2007
             {
                 olApplication = ThisAddIn.GetAddin().Application;
             }
-            // The button is enabled by the item count of the active explorer's folder, which may
-            // not be the folder that was right-clicked.
-            if (olApplication.Application.ActiveExplorer().CurrentFolder.Items.Count > 0)
+            // The button shows when the right-clicked folder, handed in as the context, has items.
+            if (((Folder)control.Context).Items.Count > 0)
             {
                 return ThisAddIn.GetAddin().IsLoggedIn();
             }
@@ -387,7 +389,7 @@ namespace XEOutlook2007
                     }
                 }
             }
-
+            documentListWindow.Dispose();
 
         }
 
@@ -443,7 +445,7 @@ namespace XEOutlook2007
                     }
                 }
             }
-
+            addresses.Dispose();
         }
         public bool vCreateContact(Microsoft.Office.Core.IRibbonControl control)
         {

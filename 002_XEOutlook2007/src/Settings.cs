@@ -142,6 +142,8 @@ namespace XEOutlook2007
 
             bValue = (string)VELTEVIKKey.GetValue(AUTO_LOGIN, "True");
             this.AutoLogin = (bValue == "True");
+            VELTEVIKKey.Close();
+            SWKey.Close();
         }
         /// <summary>
         /// Writes every option back under the same key as the constructor, so a later Settings
@@ -176,6 +178,8 @@ namespace XEOutlook2007
             VELTEVIKKey.SetValue(ALLOW_CATEGORIES, this.allowCategories);
             VELTEVIKKey.SetValue(AUTOADD_REPLY, this.addReply);
             VELTEVIKKey.SetValue(AUTO_LOGIN, this.autoLogin);
+            VELTEVIKKey.Close();
+            SWKey.Close();
         }
 
         [DataMember]

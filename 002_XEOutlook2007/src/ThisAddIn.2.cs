@@ -432,7 +432,9 @@ namespace XEOutlook2007
         {
             try
             {
-                var value = email.PropertyAccessor.GetProperty(property);
+                object value = null;
+                try { value = email.PropertyAccessor.GetProperty(property); }
+                catch (COMException) { } // Outlook throws for a property the item lacks: the old user property may hold it
                 if (value == null)
                 {
                     Outlook.UserProperty XEproperty = email.UserProperties.Find(GetOldPropertyName(property), true);
@@ -672,6 +674,7 @@ namespace XEOutlook2007
                                                                             : "Multiple matches found, ID = " + id.ToString();
                 HandleError("Error: An email was sent from TorveRio but the profile could not be found. Reason: " + theError,
                             string.Empty, false);
+                return;
             }
 
             this.bFromContextMenu = true;
@@ -723,30 +726,36 @@ namespace XEOutlook2007
 
             FileStream fsSource = null;
             fsSource = new FileStream(fileSpec, FileMode.Open);
-            if (fsSource.Length <= 262144)
+            try
             {
-                byte[] bytes = new byte[fsSource.Length];
-                fsSource.Read(bytes, 0, (int)fsSource.Length);
-                PluginAPI.UploadFile(entity, @"Temp\" + Path.GetFileName(fileSpec), 0, bytes);
-            }
-            else
-            {
-                int chunkIndex = 0;
-                int totalBytes = 0;
-                byte[] bytes = new byte[CHUNK_SIZE];
-                while (totalBytes < fsSource.Length)
+                if (fsSource.Length <= 262144)
                 {
-                    int bytesRead = fsSource.Read(bytes, 0, CHUNK_SIZE);
-                    PluginAPI.UploadFile(entity, @"Temp\" + Path.GetFileName(fileSpec), chunkIndex, bytes.Take(bytesRead).ToArray());
+                    byte[] bytes = new byte[fsSource.Length];
+                    fsSource.Read(bytes, 0, (int)fsSource.Length);
+                    PluginAPI.UploadFile(entity, @"Temp\" + Path.GetFileName(fileSpec), 0, bytes);
+                }
+                else
+                {
+                    int chunkIndex = 0;
+                    int totalBytes = 0;
+                    byte[] bytes = new byte[CHUNK_SIZE];
+                    while (totalBytes < fsSource.Length)
+                    {
+                        int bytesRead = fsSource.Read(bytes, 0, CHUNK_SIZE);
+                        PluginAPI.UploadFile(entity, @"Temp\" + Path.GetFileName(fileSpec), chunkIndex, bytes.Take(bytesRead).ToArray());
 
-                    totalBytes += CHUNK_SIZE;
-                    chunkIndex++;
+                        totalBytes += CHUNK_SIZE;
+                        chunkIndex++;
+                    }
                 }
             }
-            fsSource.Close();
+            finally
+            {
+                fsSource.Close();
 
-            //uploaded to server, now delete temp message from temp directory:
-            File.Delete(fileSpec);
+                //uploaded to server or not, now delete temp message from temp directory:
+                File.Delete(fileSpec);
+            }
             return true;
         }
 
@@ -861,7 +870,7 @@ namespace XEOutlook2007
                     {
                         string email_address = GetEmailAddress(email) ?? string.Empty;
 
-                        email_address.Replace("rpost.org", "");
+                        email_address = email_address.Replace("rpost.org", "");
 
                         Clients = PluginAPI.EmailSearch(entity, email_address);
                     }
@@ -1143,6 +1152,7 @@ namespace XEOutlook2007
 
                     email.Categories = email.Categories
                         + ",Message could not be added to TorveRio: Target not found";
+                    email.Save();
                     return false;
                 }
             }
@@ -1245,7 +1255,7 @@ namespace XEOutlook2007
                     success = success && AddEmailToSystem(email.Subject, email, target, interactive, tfCategoryId);
                 }
             }
-            return true;
+            return success && theTargets.Count > 0;
         }
 
         public List<MessageTarget> GetRPostTargets(Outlook.MailItem email, bool interactive, bool autoAddOnly)
@@ -1788,12 +1798,12 @@ namespace XEOutlook2007
             {
                 Outlook.MailItem item = this.Application.ActiveExplorer().Selection[i] as Outlook.MailItem;
 
-                if (i == 1 && this.Application.ActiveExplorer().Selection.Count > 1)
+                if (item != null && i == 1 && this.Application.ActiveExplorer().Selection.Count > 1)
                 {
                     theTargets = GetTargetForEmail(item, true, !isSentItem, isSentItem, false);
                     category = item.Categories;
                 }
-                else if (this.Application.ActiveExplorer().Selection.Count > 1)
+                else if (item != null && this.Application.ActiveExplorer().Selection.Count > 1)
                 {
                     item.Categories = category;
                     bHasPassed = true;
@@ -1814,7 +1824,7 @@ namespace XEOutlook2007
                 }
                 else
                 {
-                    Outlook.ReportItem reportItem = this.Application.ActiveExplorer().Selection[1] as Outlook.ReportItem;
+                    Outlook.ReportItem reportItem = this.Application.ActiveExplorer().Selection[i] as Outlook.ReportItem;
 
                     if (reportItem != null)
                     {
@@ -2016,7 +2026,10 @@ namespace XEOutlook2007
                     }
 
                     if (dnd.ShowDialog() == DialogResult.Cancel)
+                    {
+                        bAddQuick = false;
                         return;
+                    }
 
                     description = dnd.DocumentDescription;
                     category = dnd.TFCategoryID;
