@@ -483,7 +483,7 @@ namespace Tests
             Assert.Equal(new[] { "btnTabAddSearch", "btnTabAddGroup", "btnImport", "btnOptions", "btnStatus", "btnLogout" },
                 f.Session.Evaluate(OutlookHost.AddinSession.Explorer).Where(c => c.Visible).Select(c => c.Id));
             Assert.Equal(new[] { "ctxAddFolder", "ctxChangeFolder" }, f.Session.Evaluate("ContextMenuFolder").Where(c => c.Visible).Select(c => c.Id));
-            Assert.DoesNotContain(f.Session.Evaluate("ContextMenuFolder", Inbox.Folders.Add("Empty " + id)), c => c.Id == "ctxAddFolder" && c.Visible); // the right-clicked folder counts
+            Assert.Empty(f.Session.Evaluate("ContextMenuFolder", Inbox.Folders.Add("Empty " + id)).Where(c => c.Visible)); // the right-clicked folder counts
             var ribbon = (Ribbon2)f.Session.Ribbon; // nothing selected: the callbacks answer false
             Assert.False(ribbon.vAddToXEQuick(null));
             Assert.False(ribbon.vOpenClient(null));

@@ -307,10 +307,10 @@ namespace XEOutlook2007
             ComboBox cbo = (ComboBox)sender;
             string theValue = (string)cboSort.SelectedItem;
             // The client code is the first two letters of the sort name in upper case, then the
-            // time as yyMMddhhmmss, then the employee ID. For sort "Smith John" and employee 42
-            // this gives "SM", twelve digits, then "42". hh is the 12-hour clock, so the same
-            // clock time in the morning and the afternoon gives the same digits.
-            txtClientID.Text = Left(theValue.ToUpper(), 2) + DateTime.Now.ToString("yyMMddhhmmss") + employeeID.ToString();
+            // time as yyMMddHHmmss, then the employee ID. For sort "Smith John" and employee 42
+            // this gives "SM", twelve digits, then "42". HH is the 24-hour clock, so morning and
+            // afternoon give different digits.
+            txtClientID.Text = Left(theValue.ToUpper(), 2) + DateTime.Now.ToString("yyMMddHHmmss") + employeeID.ToString();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

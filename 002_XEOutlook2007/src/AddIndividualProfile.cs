@@ -412,8 +412,8 @@ namespace XEOutlook2007
 
             // Builds the ID from the first two letters of the chosen sort name in upper case, a
             // 12-digit timestamp and the employee ID. For "Smith John" and employee 42 that is
-            // "SM", then twelve digits, then "42". "hh" is the 12-hour clock hour.
-            txtIndividualID.Text = Left(selected.ToUpper(), 2) + DateTime.Now.ToString("yyMMddhhmmss") + employeeID.ToString();
+            // "SM", then twelve digits, then "42". "HH" is the 24-hour clock hour.
+            txtIndividualID.Text = Left(selected.ToUpper(), 2) + DateTime.Now.ToString("yyMMddHHmmss") + employeeID.ToString();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

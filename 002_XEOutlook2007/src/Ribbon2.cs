@@ -241,10 +241,10 @@ namespace XEOutlook2007
             {
                 olApplication = ThisAddIn.GetAddin().Application;
             }
-            // Changing the default folder is offered only when the current folder name contains
-            // "sent" or "inbox", in any letter case.
-            if ((olApplication.Application.ActiveExplorer().CurrentFolder.Name.ToLower().Contains("sent")) ||
-            (olApplication.Application.ActiveExplorer().CurrentFolder.Name.ToLower().Contains("inbox")))
+            // Changing the default folder is offered only when the right-clicked folder's name
+            // contains "sent" or "inbox", in any letter case.
+            if ((((Folder)control.Context).Name.ToLower().Contains("sent")) ||
+            (((Folder)control.Context).Name.ToLower().Contains("inbox")))
             {
                 return ThisAddIn.GetAddin().IsLoggedIn();
             }

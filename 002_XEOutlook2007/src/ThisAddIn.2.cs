@@ -1988,6 +1988,7 @@ namespace XEOutlook2007
         {
             TraceWrite();
             GetEntity();
+            if (Application.ActiveExplorer().Selection.Count == 0) return;
 
             bAddQuick = true;
 
@@ -2289,6 +2290,7 @@ namespace XEOutlook2007
             else
             {
                 bool sent = this.Application.ActiveExplorer().CurrentFolder.Name.ToLower().Contains("sent");
+                if (this.Application.ActiveExplorer().Selection.Count == 0) return;
 
                 Outlook.MailItem email = GetMailItem(this.Application.ActiveExplorer().Selection[1]);
 
