@@ -463,7 +463,7 @@ namespace PXEPluginClient
 
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
 
-            var api = PostServer(URL, JsonConvert.SerializeObject(body));
+            PostServer(URL, JsonConvert.SerializeObject(body));
 
         }
 
