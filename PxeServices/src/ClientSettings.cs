@@ -79,8 +79,7 @@ namespace PxeServices
 			    
 				// Every non-empty address goes through a network lookup on each read, so this
 				// getter can block and can write to the registry.
-				value = ValidateWebServiceAddress( value );
-				return value;
+				return ValidateWebServiceAddress( value );
 			}
             set { SetRegistryString("WebServiceAddress", value);}
 		}
@@ -140,8 +139,7 @@ namespace PxeServices
 					domain = domain.Replace( "\"", "" );
 					if ( !String.IsNullOrEmpty( domain ) && isKnownDomain( domain ) )
 					{
-						string newWebServiceAddress = "https://" + domain + "/pxeservices/";
-						return newWebServiceAddress;
+						return "https://" + domain + "/pxeservices/";
 					}
 				}
 			}
@@ -187,10 +185,8 @@ namespace PxeServices
         /// </summary>
         private static string GetRegistryString(string sValueName, string sDefault)
 		{
-			object oRegValue = null;
+			object oRegValue = Registry.GetValue(REG_KEY, sValueName, sDefault);
 			string sRegValue = null;
-
-			oRegValue = Registry.GetValue(REG_KEY, sValueName, sDefault);
 
 			if (oRegValue != null)
 				sRegValue = oRegValue.ToString();
@@ -206,11 +202,9 @@ namespace PxeServices
         /// </summary>
         private static int GetRegistryInteger(string sValueName, int iDefault)
 		{
-			object oRegValue = null;
+			object oRegValue = Registry.GetValue(REG_KEY, sValueName, iDefault);
 			string sRegValue = null;
 			int iRegValue = iDefault;
-
-			oRegValue = Registry.GetValue(REG_KEY, sValueName, iDefault);
 
 			if (oRegValue != null)
 				sRegValue = oRegValue.ToString();
@@ -227,11 +221,9 @@ namespace PxeServices
 		/// </summary>
 		private static bool GetRegistryBoolean(string sValueName, bool bDefault)
 		{
-			object oRegValue = null;
+			object oRegValue = Registry.GetValue(REG_KEY, sValueName, bDefault);
 			string sRegValue = null;
 			bool bRegValue = bDefault;
-
-			oRegValue = Registry.GetValue(REG_KEY, sValueName, bDefault);
 
 			if (oRegValue != null)
 				sRegValue = oRegValue.ToString();

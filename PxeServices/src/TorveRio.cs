@@ -81,8 +81,7 @@ namespace PxeServices
 			{
 				if (mclsDiagnostics == null)
 				{
-					PxeServices.PxeSystem.DiagnosticsClient clsProxy = null;
-                    clsProxy = new PxeServices.PxeSystem.DiagnosticsClient(mclsBinding, CreateEndpointAddress("PxeSystem/Diagnostics"));
+					PxeServices.PxeSystem.DiagnosticsClient clsProxy = new PxeServices.PxeSystem.DiagnosticsClient(mclsBinding, CreateEndpointAddress("PxeSystem/Diagnostics"));
 					AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
 					mclsDiagnostics = clsProxy;
@@ -97,8 +96,7 @@ namespace PxeServices
 			{
 				if (mclsAgency == null)
 				{
-					PxeServices.PxeSystem.AgencyClient clsProxy = null;
-					clsProxy = new PxeServices.PxeSystem.AgencyClient(mclsBinding, CreateEndpointAddress("PxeSystem/Agency"));
+					PxeServices.PxeSystem.AgencyClient clsProxy = new PxeServices.PxeSystem.AgencyClient(mclsBinding, CreateEndpointAddress("PxeSystem/Agency"));
 					AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
 					mclsAgency = clsProxy;
@@ -117,8 +115,7 @@ namespace PxeServices
             {
                 if (mclsLegacy == null)
                 {
-                    PxeServices.PxeSystem.LegacyClient clsProxy = null;
-                    clsProxy = new PxeServices.PxeSystem.LegacyClient(mclsLegacyBinding, CreateEndpointAddress("PxeSystem/Legacy"));
+                    PxeServices.PxeSystem.LegacyClient clsProxy = new PxeServices.PxeSystem.LegacyClient(mclsLegacyBinding, CreateEndpointAddress("PxeSystem/Legacy"));
                     AddFaultTolerance(clsProxy.Internal);
                     mclsLegacy = clsProxy;
                 }
@@ -132,8 +129,7 @@ namespace PxeServices
 			{
 				if (mclsCalendar == null)
 				{
-					PxeServices.Crm.CalendarClient clsProxy = null;
-                    clsProxy = new PxeServices.Crm.CalendarClient(mclsBinding, CreateEndpointAddress("Crm/Calendar"));
+					PxeServices.Crm.CalendarClient clsProxy = new PxeServices.Crm.CalendarClient(mclsBinding, CreateEndpointAddress("Crm/Calendar"));
 					AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
 					mclsCalendar = clsProxy;
@@ -148,8 +144,7 @@ namespace PxeServices
 			{
 				if (mclsClients == null)
 				{
-					PxeServices.Crm.ClientsClient clsProxy = null;
-                    clsProxy = new PxeServices.Crm.ClientsClient(mclsBinding, CreateEndpointAddress("Crm/Clients"));
+					PxeServices.Crm.ClientsClient clsProxy = new PxeServices.Crm.ClientsClient(mclsBinding, CreateEndpointAddress("Crm/Clients"));
 					AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
 					mclsClients = clsProxy;
@@ -194,8 +189,7 @@ namespace PxeServices
             {
                 if (mclsNotes == null)
                 {
-                    PxeServices.Crm.NotesClient clsProxy = null;
-                    clsProxy = new PxeServices.Crm.NotesClient(mclsBinding, CreateEndpointAddress("Crm/Notes"));
+                    PxeServices.Crm.NotesClient clsProxy = new PxeServices.Crm.NotesClient(mclsBinding, CreateEndpointAddress("Crm/Notes"));
                     AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
                     mclsNotes = clsProxy;
@@ -210,8 +204,7 @@ namespace PxeServices
 			{
 				if (mclsPolicies == null)
 				{
-					PxeServices.Insurance.PoliciesClient clsProxy = null;
-                    clsProxy = new PxeServices.Insurance.PoliciesClient(mclsBinding, CreateEndpointAddress("Insurance/Policies"));
+					PxeServices.Insurance.PoliciesClient clsProxy = new PxeServices.Insurance.PoliciesClient(mclsBinding, CreateEndpointAddress("Insurance/Policies"));
 					AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
 					mclsPolicies = clsProxy;
@@ -226,8 +219,7 @@ namespace PxeServices
 			{
 				if (mclsServerFile == null)
 				{
-					PxeServices.Documents.DocumentsServerFile clsProxy = null;
-                    clsProxy = new PxeServices.Documents.DocumentsServerFile(mclsBinding, CreateEndpointAddress("Documents/ServerFile"));
+					PxeServices.Documents.DocumentsServerFile clsProxy = new PxeServices.Documents.DocumentsServerFile(mclsBinding, CreateEndpointAddress("Documents/ServerFile"));
 					AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
 					mclsServerFile = clsProxy;
@@ -242,8 +234,7 @@ namespace PxeServices
             {
                 if (mclsDocuments == null)
                 {
-                    PxeServices.Documents.DocumentsClient clsProxy = null;
-                    clsProxy = new PxeServices.Documents.DocumentsClient(mclsBinding, CreateEndpointAddress("Documents/Documents"));
+                    PxeServices.Documents.DocumentsClient clsProxy = new PxeServices.Documents.DocumentsClient(mclsBinding, CreateEndpointAddress("Documents/Documents"));
                     AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
                     mclsDocuments = clsProxy;
@@ -258,8 +249,7 @@ namespace PxeServices
             {
                 if (mclsReporting == null)
                 {
-                    PxeServices.Documents.ReportingClient clsProxy = null;
-                    clsProxy = new PxeServices.Documents.ReportingClient(mclsBinding, CreateEndpointAddress("Documents/Reporting"));
+                    PxeServices.Documents.ReportingClient clsProxy = new PxeServices.Documents.ReportingClient(mclsBinding, CreateEndpointAddress("Documents/Reporting"));
                     AddEndpointBehaviors(clsProxy.Endpoint);
                     AddFaultTolerance(clsProxy);
                     mclsReporting = clsProxy;
@@ -415,15 +405,12 @@ namespace PxeServices
 
 		private EndpointAddress CreateEndpointAddress(string sService)
 		{
-			Uri clsAddress = null;
-			EndpointAddress clsEndpointAddress = null;
             // Endpoint path is "<service>.svc/bh" for byte stream or "/wh" otherwise. For example,
             // "Crm/Clients" becomes "Crm/Clients.svc/bh". It is resolved against the server URI,
             // so a missing trailing slash on the base drops its last path segment.
-            clsAddress = new Uri(mclsServerUri, sService + ".svc" + (protocol == DesiredBindingProtocol.TcpByteStream ? "/bh" : "/wh"));
+            Uri clsAddress = new Uri(mclsServerUri, sService + ".svc" + (protocol == DesiredBindingProtocol.TcpByteStream ? "/bh" : "/wh"));
             Console.WriteLine(clsAddress.ToString());
-			clsEndpointAddress = new EndpointAddress(clsAddress);
-			return clsEndpointAddress;
+			return new EndpointAddress(clsAddress);
 		}
 
 		/// <summary>

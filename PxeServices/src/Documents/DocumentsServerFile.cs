@@ -7,8 +7,7 @@ using PxeServices;
 namespace PxeServices.Documents
 {
 	/// <summary>
-	/// WCF proxy for server-side file storage. Unlike most proxies, TorveRio adds no fault handler
-	/// to it.
+	/// WCF proxy for server-side file storage.
 	/// </summary>
 	[ComDefaultInterface(typeof(IServerFile))]
 	[ClassInterface(ClassInterfaceType.None)]
