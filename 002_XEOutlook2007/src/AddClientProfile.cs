@@ -109,63 +109,63 @@ namespace XEOutlook2007
             cboSort.Items.Clear();
             if (name.Length > 0)
             {
-                string[] temp = name.Split(' ');
-                switch (temp.Count())
+                string[] nameArray = name.Split(' ');
+                switch (nameArray.Count())
                 {
                     case 1:
-                        cboSort.Items.Add(Left(temp[0], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
                         break;
                     case 2:
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[1], 20));
-                        cboSort.Items.Add(Left(temp[0], 20));
-                        cboSort.Items.Add(Left(temp[1], 20));
-                        cboSort.Items.Add(Left(temp[1] + " " + temp[0], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0], 20));
                         // The initial-based variants are added only when the first word has at
                         // least two characters, since a one-letter word would repeat an existing
                         // entry. For "John Smith" the list is "John Smith", "John", "Smith",
                         // "Smith John", "J Smith", "Smith J".
-                        if (!(temp[0].Length < 2))
+                        if (!(nameArray[0].Length < 2))
                         {
-                            cboSort.Items.Add(Left(temp[0].Substring(0, 1) + " " + temp[1], 20));
-                            cboSort.Items.Add(Left(temp[1] + " " + temp[0].Substring(0, 1), 20));
+                            cboSort.Items.Add(Left(nameArray[0].Substring(0, 1) + " " + nameArray[1], 20));
+                            cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0].Substring(0, 1), 20));
                         }
                         break;
                     case 3:
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[1] + " " + temp[2], 20));
-                        cboSort.Items.Add(Left(temp[0], 20));
-                        cboSort.Items.Add(Left(temp[1], 20));
-                        cboSort.Items.Add(Left(temp[2], 20));
-                        if (!(temp[0].Length < 2))
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[2], 20));
+                        if (!(nameArray[0].Length < 2))
                         {
-                            cboSort.Items.Add(Left(temp[0].Substring(0, 1) + " " + temp[1] + " " + temp[2], 20));
-                            cboSort.Items.Add(Left(temp[1] + " " + temp[2] + " " + temp[0].Substring(0, 1), 20));
+                            cboSort.Items.Add(Left(nameArray[0].Substring(0, 1) + " " + nameArray[1] + " " + nameArray[2], 20));
+                            cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[2] + " " + nameArray[0].Substring(0, 1), 20));
                         }
-                        cboSort.Items.Add(Left(temp[2] + " " + temp[0] + " " + temp[1], 20));
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[1], 20));
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[2], 20));
-                        cboSort.Items.Add(Left(temp[2] + " " + temp[0], 20));
-                        cboSort.Items.Add(Left(temp[1] + " " + temp[0], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0], 20));
                         break;
                     default:
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[1] + " " + temp[2] + " " + temp[3], 20));
-                        cboSort.Items.Add(Left(temp[3] + " " + temp[0] + " " + temp[1] + " " + temp[2], 20));
-                        cboSort.Items.Add(Left(temp[0], 20));
-                        cboSort.Items.Add(Left(temp[1], 20));
-                        cboSort.Items.Add(Left(temp[2], 20));
-                        cboSort.Items.Add(Left(temp[3], 20));
-                        if (!(temp[0].Length < 2))
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1] + " " + nameArray[2] + " " + nameArray[3], 20));
+                        cboSort.Items.Add(Left(nameArray[3] + " " + nameArray[0] + " " + nameArray[1] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[3], 20));
+                        if (!(nameArray[0].Length < 2))
                         {
-                            cboSort.Items.Add(Left(temp[0].Substring(0, 1) + " " + temp[1] + " " + temp[2], 20));
-                            cboSort.Items.Add(Left(temp[1] + " " + temp[2] + " " + temp[0].Substring(0, 1), 20));
+                            cboSort.Items.Add(Left(nameArray[0].Substring(0, 1) + " " + nameArray[1] + " " + nameArray[2], 20));
+                            cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[2] + " " + nameArray[0].Substring(0, 1), 20));
                         }
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[1] + " " + temp[2], 20));
-                        cboSort.Items.Add(Left(temp[2] + " " + temp[0] + " " + temp[1], 20));
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[1], 20));
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[2], 20));
-                        cboSort.Items.Add(Left(temp[0] + " " + temp[3], 20));
-                        cboSort.Items.Add(Left(temp[3] + " " + temp[0], 20));
-                        cboSort.Items.Add(Left(temp[2] + " " + temp[0], 20));
-                        cboSort.Items.Add(Left(temp[1] + " " + temp[0], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[3], 20));
+                        cboSort.Items.Add(Left(nameArray[3] + " " + nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0], 20));
                         break;
                 }
                 return true;
@@ -205,11 +205,11 @@ namespace XEOutlook2007
             }
             else
             {
-                double temp;
+                double number;
                 if (txtSSN.Text.Length > 0)
                 {
                     // Requires exactly 9 digits after dash removal.
-                    if (!double.TryParse(txtSSN.Text, System.Globalization.NumberStyles.None, null, out temp) || txtSSN.Text.Length != 9)
+                    if (!double.TryParse(txtSSN.Text, System.Globalization.NumberStyles.None, null, out number) || txtSSN.Text.Length != 9)
                     {
                         MessageBox.Show("Invalid SSN");
                         pass = false;
@@ -217,7 +217,7 @@ namespace XEOutlook2007
                 }
                 if (txtTaxID.Text.Length > 0)
                 {
-                    if (!double.TryParse(txtTaxID.Text, System.Globalization.NumberStyles.None, null, out temp) || txtTaxID.Text.Length != 9)
+                    if (!double.TryParse(txtTaxID.Text, System.Globalization.NumberStyles.None, null, out number) || txtTaxID.Text.Length != 9)
                     {
                         MessageBox.Show("Invalid Tax ID");
                         pass = false;
@@ -229,8 +229,7 @@ namespace XEOutlook2007
             // back to "Unknown" among class "C" types, and a blank status falls back to "Active".
             if (cboType.Text.Length == 0)
             {
-                ProfileTypeList profileTypes = new ProfileTypeList();
-                profileTypes = PluginAPI.GetProfileTypeList();
+                ProfileTypeList profileTypes = PluginAPI.GetProfileTypeList();
                 ProfileType unknown = profileTypes.FirstOrDefault(x => x.Description == "Unknown" && x.ClassType == "C");
                 if (unknown != null)
                 {
@@ -240,8 +239,7 @@ namespace XEOutlook2007
             }
             else
             {
-                ProfileTypeList profileTypes = new ProfileTypeList();
-                profileTypes = PluginAPI.GetProfileTypeList();
+                ProfileTypeList profileTypes = PluginAPI.GetProfileTypeList();
                 ProfileType theType = profileTypes.FirstOrDefault(x => x.Description == cboType.Text && x.ClassType == "C");
                 if (theType != null)
                 {
@@ -251,8 +249,7 @@ namespace XEOutlook2007
 
             if (cboStatus.Text.Length == 0)
             {
-                ProfileStatusList profileStatuses = new ProfileStatusList();
-                profileStatuses = PluginAPI.GetProfileStatusList();
+                ProfileStatusList profileStatuses = PluginAPI.GetProfileStatusList();
                 ProfileStatus active = profileStatuses.FirstOrDefault(x => x.Description == "Active");
                 if (active != null)
                 {
@@ -262,8 +259,7 @@ namespace XEOutlook2007
             }
             else
             {
-                ProfileStatusList profileStatuses = new ProfileStatusList();
-                profileStatuses = PluginAPI.GetProfileStatusList();
+                ProfileStatusList profileStatuses = PluginAPI.GetProfileStatusList();
                 ProfileStatus theStatus = profileStatuses.FirstOrDefault(x => x.Description == cboStatus.Text);
                 if (theStatus != null)
                 {
@@ -304,13 +300,12 @@ namespace XEOutlook2007
 
         private void cboSort_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox cbo = (ComboBox)sender;
-            string theValue = (string)cboSort.SelectedItem;
+            string sortName = (string)cboSort.SelectedItem;
             // The client code is the first two letters of the sort name in upper case, then the
             // time as yyMMddHHmmss, then the employee ID. For sort "Smith John" and employee 42
             // this gives "SM", twelve digits, then "42". HH is the 24-hour clock, so morning and
             // afternoon give different digits.
-            txtClientID.Text = Left(theValue.ToUpper(), 2) + DateTime.Now.ToString("yyMMddHHmmss") + employeeID.ToString();
+            txtClientID.Text = Left(sortName.ToUpper(), 2) + DateTime.Now.ToString("yyMMddHHmmss") + employeeID.ToString();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -356,16 +351,14 @@ namespace XEOutlook2007
         private void PopulateComboBoxes()
         {
             cboStatus.Items.Clear();
-            ProfileStatusList profileStatuses = new ProfileStatusList();
-            profileStatuses = PluginAPI.GetProfileStatusList();
+            ProfileStatusList profileStatuses = PluginAPI.GetProfileStatusList();
             foreach (ProfileStatus status in profileStatuses)
             {
                 cboStatus.Items.Add(status.Description);
             }
 
             cboType.Items.Clear();
-            ProfileTypeList profileTypes = new ProfileTypeList();
-            profileTypes = PluginAPI.GetProfileTypeList();
+            ProfileTypeList profileTypes = PluginAPI.GetProfileTypeList();
             // Only class "C" types are listed, the same filter CheckFields uses to resolve the ID.
             foreach (ProfileType type in profileTypes.Where(x => x.ClassType == "C"))
             {

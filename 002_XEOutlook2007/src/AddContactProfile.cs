@@ -81,63 +81,63 @@ namespace XEOutlook2007
 
             if (name.Length > 0)
             {
-                string[] sortName = name.Split(' ');
+                string[] nameArray = name.Split(' ');
 
-                switch (sortName.Count())
+                switch (nameArray.Count())
                 {
                     case 1:
-                        cboSort.Items.Add(Left(sortName[0], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
                         break;
                     case 2:
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[0], 20));
-                        cboSort.Items.Add(Left(sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[1] + " " + sortName[0], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0], 20));
                         // Initial forms are added only when the first word has two or more
                         // characters. Otherwise they would repeat the first word.
-                        if (sortName[0].Length >= 2)
+                        if (nameArray[0].Length >= 2)
                         {
-                            cboSort.Items.Add(Left(sortName[0].Substring(0, 1) + " " + sortName[1], 20));
-                            cboSort.Items.Add(Left(sortName[1] + " " + sortName[0].Substring(0, 1), 20));
+                            cboSort.Items.Add(Left(nameArray[0].Substring(0, 1) + " " + nameArray[1], 20));
+                            cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0].Substring(0, 1), 20));
                         }
                         break;
                     case 3:
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[1] + " " + sortName[2], 20));
-                        cboSort.Items.Add(Left(sortName[0], 20));
-                        cboSort.Items.Add(Left(sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[2], 20));
-                        if (sortName[0].Length >= 2)
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[2], 20));
+                        if (nameArray[0].Length >= 2)
                         {
-                            cboSort.Items.Add(Left(sortName[0].Substring(0, 1) + " " + sortName[1] + " " + sortName[2], 20));
-                            cboSort.Items.Add(Left(sortName[1] + " " + sortName[2] + " " + sortName[0].Substring(0, 1), 20));
+                            cboSort.Items.Add(Left(nameArray[0].Substring(0, 1) + " " + nameArray[1] + " " + nameArray[2], 20));
+                            cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[2] + " " + nameArray[0].Substring(0, 1), 20));
                         }
-                        cboSort.Items.Add(Left(sortName[2] + " " + sortName[0] + " " + sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[2], 20));
-                        cboSort.Items.Add(Left(sortName[2] + " " + sortName[0], 20));
-                        cboSort.Items.Add(Left(sortName[1] + " " + sortName[0], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0], 20));
                         break;
                     // With four or more words, only the first four are used.
                     default:
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[1] + " " + sortName[2]  + " " + sortName[3], 20));
-                        cboSort.Items.Add(Left(sortName[3] + " " + sortName[0] + " " + sortName[1] + " " + sortName[2], 20));
-                        cboSort.Items.Add(Left(sortName[0], 20));
-                        cboSort.Items.Add(Left(sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[2], 20));
-                        cboSort.Items.Add(Left(sortName[3], 20));
-                        if (sortName[0].Length >= 2)
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1] + " " + nameArray[2]  + " " + nameArray[3], 20));
+                        cboSort.Items.Add(Left(nameArray[3] + " " + nameArray[0] + " " + nameArray[1] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[3], 20));
+                        if (nameArray[0].Length >= 2)
                         {
-                            cboSort.Items.Add(Left(sortName[0].Substring(0, 1) + " " + sortName[1] + " " + sortName[2], 20));
-                            cboSort.Items.Add(Left(sortName[1] + " " + sortName[2] + " " + sortName[0].Substring(0, 1), 20));
+                            cboSort.Items.Add(Left(nameArray[0].Substring(0, 1) + " " + nameArray[1] + " " + nameArray[2], 20));
+                            cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[2] + " " + nameArray[0].Substring(0, 1), 20));
                         }
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[1] + " " + sortName[2], 20));
-                        cboSort.Items.Add(Left(sortName[2] + " " + sortName[0] + " " + sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[1], 20));
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[2], 20));
-                        cboSort.Items.Add(Left(sortName[0] + " " + sortName[3], 20));
-                        cboSort.Items.Add(Left(sortName[3] + " " + sortName[0], 20));
-                        cboSort.Items.Add(Left(sortName[2] + " " + sortName[0], 20));
-                        cboSort.Items.Add(Left(sortName[1] + " " + sortName[0], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[1], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[2], 20));
+                        cboSort.Items.Add(Left(nameArray[0] + " " + nameArray[3], 20));
+                        cboSort.Items.Add(Left(nameArray[3] + " " + nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[2] + " " + nameArray[0], 20));
+                        cboSort.Items.Add(Left(nameArray[1] + " " + nameArray[0], 20));
                         break;
                 }
                 return true;
@@ -207,11 +207,10 @@ namespace XEOutlook2007
             // description matches, profileTypeID keeps its earlier value.
             if (cboType.Text.Length == 0)
             {
-                ProfileTypeList pt = new ProfileTypeList();
-                pt = PluginAPI.GetProfileTypeList();
+                ProfileTypeList profileTypes = PluginAPI.GetProfileTypeList();
                 // An empty type falls back to "Unknown". The "K" filter matches
                 // PopulateComboBoxes, so the ID belongs to a listed entry.
-                var theProfileType = pt.FirstOrDefault(x => x.Description == "Unknown" && x.ClassType == "K");
+                var theProfileType = profileTypes.FirstOrDefault(x => x.Description == "Unknown" && x.ClassType == "K");
                 if (theProfileType != null)
                 {
                     cboType.Text = theProfileType.Description;
@@ -220,9 +219,8 @@ namespace XEOutlook2007
             }
             else
             {
-                ProfileTypeList pt = new ProfileTypeList();
-                pt = PluginAPI.GetProfileTypeList();
-                var theProfileType = pt.FirstOrDefault(x => x.Description == cboType.Text && x.ClassType == "K");
+                ProfileTypeList profileTypes = PluginAPI.GetProfileTypeList();
+                var theProfileType = profileTypes.FirstOrDefault(x => x.Description == cboType.Text && x.ClassType == "K");
                 if (theProfileType != null)
                 {
                     profileTypeID = theProfileType.ID;
@@ -233,9 +231,8 @@ namespace XEOutlook2007
             // keeps its earlier value.
             if (cboStatus.Text.Length == 0)
             {
-                ProfileStatusList ps = new ProfileStatusList();
-                ps = PluginAPI.GetProfileStatusList();
-                var theProfileStatus = ps.FirstOrDefault(x => x.Description == "Active");
+                ProfileStatusList profileStatuses = PluginAPI.GetProfileStatusList();
+                var theProfileStatus = profileStatuses.FirstOrDefault(x => x.Description == "Active");
                 if (theProfileStatus != null)
                 {
                     cboStatus.Text = theProfileStatus.Description;
@@ -244,9 +241,8 @@ namespace XEOutlook2007
             }
             else
             {
-                ProfileStatusList ps = new ProfileStatusList();
-                ps = PluginAPI.GetProfileStatusList();
-                var theProfileStatus = ps.FirstOrDefault(x => x.Description == cboStatus.Text);
+                ProfileStatusList profileStatuses = PluginAPI.GetProfileStatusList();
+                var theProfileStatus = profileStatuses.FirstOrDefault(x => x.Description == cboStatus.Text);
                 if (theProfileStatus != null)
                 {
                     profileStatusID = theProfileStatus.ID;
@@ -284,17 +280,16 @@ namespace XEOutlook2007
 
         private void cboSort_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox SortNameEntries = (ComboBox)sender;
-            string cboSortItem = (string)cboSort.SelectedItem;
+            string sortName = (string)cboSort.SelectedItem;
             // The item is null when the list is cleared or nothing is selected. The contact ID
             // then keeps its previous value.
-            if (cboSortItem == null)
+            if (sortName == null)
                 return;
 
             // The code is the first two letters of the sort name in upper case, then a 12-digit
             // timestamp, then the employee ID. For example, sort "Smith J" and employee 42 give
             // "SM" + 12 digits + "42".
-            txtContactID.Text = Left(cboSortItem.ToUpper(), 2) + System.DateTime.Now.ToString("yyMMddHHmmss") + employeeID.ToString();
+            txtContactID.Text = Left(sortName.ToUpper(), 2) + System.DateTime.Now.ToString("yyMMddHHmmss") + employeeID.ToString();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -349,18 +344,16 @@ namespace XEOutlook2007
         private void PopulateComboBoxes()
         {
             cboStatus.Items.Clear();
-            ProfileStatusList ps = new ProfileStatusList();
-            ps = PluginAPI.GetProfileStatusList();
-            foreach (ProfileStatus status in ps)
+            ProfileStatusList profileStatuses = PluginAPI.GetProfileStatusList();
+            foreach (ProfileStatus status in profileStatuses)
             {
                 cboStatus.Items.Add(status.Description);
             }
 
             cboType.Items.Clear();
-            ProfileTypeList pt = new ProfileTypeList();
-            pt = PluginAPI.GetProfileTypeList();
+            ProfileTypeList profileTypes = PluginAPI.GetProfileTypeList();
             // Only type entries of class "K" are listed. CheckFields uses the same filter.
-            foreach (ProfileType type in pt.Where(x => x.ClassType == "K"))
+            foreach (ProfileType type in profileTypes.Where(x => x.ClassType == "K"))
             {
                 cboType.Items.Add(type.Description);
             }

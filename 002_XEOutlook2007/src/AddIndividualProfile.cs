@@ -406,8 +406,6 @@ namespace XEOutlook2007
 
         private void cboSort_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox combo = (ComboBox)sender;
-
             string selected = (string)cboSort.SelectedItem;
 
             // Builds the ID from the first two letters of the chosen sort name in upper case, a

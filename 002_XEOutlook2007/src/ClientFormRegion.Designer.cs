@@ -82,44 +82,44 @@ namespace XEOutlook2007
         /// </summary>
         string GetClientAddressDetail()
         {
-            StringBuilder street = new StringBuilder();
+            StringBuilder detail = new StringBuilder();
             if (!string.IsNullOrEmpty(clientSummary.Name))
             {
-                street.Append(clientSummary.Name);
-                street.Append("\r\n");
+                detail.Append(clientSummary.Name);
+                detail.Append("\r\n");
             }
             if (!string.IsNullOrEmpty(clientSummary.Address.AddressLine1))
             {
-                street.Append(clientSummary.Address.AddressLine1);
-                street.Append("\r\n");
+                detail.Append(clientSummary.Address.AddressLine1);
+                detail.Append("\r\n");
             }
             if (!string.IsNullOrEmpty(clientSummary.Address.AddressLine2))
             {
-                street.Append(clientSummary.Address.AddressLine2);
-                street.Append("\r\n");
+                detail.Append(clientSummary.Address.AddressLine2);
+                detail.Append("\r\n");
             }
             if (!string.IsNullOrEmpty(clientSummary.Address.AddressLine3))
             {
-                street.Append(clientSummary.Address.AddressLine3);
-                street.Append("\r\n");
+                detail.Append(clientSummary.Address.AddressLine3);
+                detail.Append("\r\n");
             }
             if (!string.IsNullOrEmpty(clientSummary.Address.AddressLine4))
             {
-                street.Append(clientSummary.Address.AddressLine4);
-                street.Append("\r\n");
+                detail.Append(clientSummary.Address.AddressLine4);
+                detail.Append("\r\n");
             }
             if (!string.IsNullOrEmpty(clientSummary.Address.City) && !string.IsNullOrEmpty(clientSummary.Address.StateCd) && !string.IsNullOrEmpty(clientSummary.Address.PostalCode))
             {
-                street.Append(clientSummary.Address.City + ", " + clientSummary.Address.StateCd + " " + clientSummary.Address.PostalCode);
-                street.Append("\r\n");
+                detail.Append(clientSummary.Address.City + ", " + clientSummary.Address.StateCd + " " + clientSummary.Address.PostalCode);
+                detail.Append("\r\n");
             }
             if (!string.IsNullOrEmpty(clientSummary.Phone))
             {
-                street.Append("\r\nPhone: ");
-                street.Append(clientSummary.Phone);
+                detail.Append("\r\nPhone: ");
+                detail.Append(clientSummary.Phone);
             }
             
-            return street.ToString();
+            return detail.ToString();
         }
 
         private void PopulateActivePolicies()
@@ -192,8 +192,8 @@ namespace XEOutlook2007
             {
                 PTNProfileShim.CProfileShim objShim = new PTNProfileShim.CProfileShimClass();                
                 System.Windows.Forms.Application.DoEvents();
-                PTNProfileShim.enumInitID intiID = PTNProfileShim.enumInitID.FSW2;
-                objShim.ShowClient(ref policyIdAsInt, ref intiID, ref myFactory.profileId);
+                PTNProfileShim.enumInitID initID = PTNProfileShim.enumInitID.FSW2;
+                objShim.ShowClient(ref policyIdAsInt, ref initID, ref myFactory.profileId);
             }
             else
             {
@@ -260,19 +260,19 @@ namespace XEOutlook2007
                     
                     string emailAddressToSearch;
 
-                    Microsoft.Office.Interop.Outlook.MailItem addr = e.OutlookItem as Microsoft.Office.Interop.Outlook.MailItem;
-                    if (addr != null)
+                    Microsoft.Office.Interop.Outlook.MailItem mailItem = e.OutlookItem as Microsoft.Office.Interop.Outlook.MailItem;
+                    if (mailItem != null)
                     {
                         // This forms region is not applicable if more than 1 recipient
-                        if (addr.ReceivedByName == null)
+                        if (mailItem.ReceivedByName == null)
                         {
-                            if (addr.Recipients.Count > 1) { e.Cancel = true; return; }
+                            if (mailItem.Recipients.Count > 1) { e.Cancel = true; return; }
 
-                            emailAddressToSearch = addin.GetRecipientEmailAddress(addr.Recipients[1]);
+                            emailAddressToSearch = addin.GetRecipientEmailAddress(mailItem.Recipients[1]);
                         }
                         else
                         {
-                            emailAddressToSearch = ThisAddIn.GetEmailAddress(addr);
+                            emailAddressToSearch = ThisAddIn.GetEmailAddress(mailItem);
                         }
 
                         PxeServices.Crm.ClientEmailSearchResultList list = null;
@@ -282,7 +282,7 @@ namespace XEOutlook2007
                         }
                         catch (Exception ex) 
                         {
-                            ThisAddIn.HandleError(String.Format("An exception was thrown while performing an email search for '{0}'", addr.SenderEmailAddress), ex.ToString(), false);
+                            ThisAddIn.HandleError(String.Format("An exception was thrown while performing an email search for '{0}'", mailItem.SenderEmailAddress), ex.ToString(), false);
                             e.Cancel = true; 
                             return; 
                         }

@@ -333,9 +333,9 @@ namespace XEOutlook2007
 
         private void PopulateDocGrid(int ProfileID, int PolicyID)
         {
-            PxeServices.Documents.DocumentInfoList Lists = PluginAPI.GetDocumentList(ThisAddIn.GetAddin().Entity(),
+            PxeServices.Documents.DocumentInfoList docList = PluginAPI.GetDocumentList(ThisAddIn.GetAddin().Entity(),
                 ProfileID, "O", "1/1/1970", "1/1/2030", true, 1);
-            var docs = Lists.ToList<PxeServices.Documents.DocumentInfo>();
+            var docs = docList.ToList<PxeServices.Documents.DocumentInfo>();
             var outDocs = docs.OrderBy<DocumentInfo, DateTime>(x => x.LastUpdateDt);
 
             gridDocs.Rows.Clear();
@@ -351,7 +351,7 @@ namespace XEOutlook2007
 
                 // Indexes 0 to 2 (client, contact, individual) list every document of the profile.
                 // Only the policy view filters by policy.
-                if (cbSearchType.SelectedIndex < 3)
+                if (cbSearchType.SelectedIndex < ClientSearchDialog.SEARCH_POLICY)
                 {
                     gridDocs.Rows.Add(new object[] {doc.Filename, doc.Description, doc.DocType, 
                     doc.LastUpdateDt, doc.LastUpdateEmployeeName, doc.TFDocumentID, doc.IsCertificate});
@@ -390,7 +390,7 @@ namespace XEOutlook2007
             {
                 int ProfileID;
                 int PolicyID;
-                if (cbSearchType.SelectedIndex < 3)
+                if (cbSearchType.SelectedIndex < ClientSearchDialog.SEARCH_POLICY)
                 {
                     // -1 is only a filler. PopulateDocGrid ignores PolicyID outside the policy
                     // view.
@@ -436,14 +436,14 @@ namespace XEOutlook2007
                 bool isCert = (bool)theRow.Cells["isCert"].Value;
 
                 int TheId = (int)theRow.Cells["TFDocumentID"].Value;
-                int TheClientId = ThisAddIn.GetAddin().Entity();
+                int entityId = ThisAddIn.GetAddin().Entity();
 
                 string localFile = Path.Combine(ThisAddIn.GetEnvTempDir(), TheFile);
                 string localExt = Path.GetExtension(localFile);
 
                 // For certificates the last three characters of the name become "pdf", so
                 // "Smith.abc" is saved as "Smith.pdf". This assumes a three-character extension.
-                if ((bool)theRow.Cells["isCert"].Value)
+                if (isCert)
                 {
                     TheFile = TheFile.Substring(0, TheFile.Length - 3) + "pdf";
                     localFile = localFile.Substring(0, localFile.Length - 3) + "pdf";
@@ -467,44 +467,44 @@ namespace XEOutlook2007
                 {
                     int i = 1;
                     string name = Path.GetFileNameWithoutExtension(localFile);
-                    string extension = TheFile;
+                    string attachmentName = TheFile;
 
                     // An existing temp file is never overwritten. If "Quote.pdf" exists the name
-                    // becomes "Quote (1).pdf", then "Quote (2).pdf", and so on. 'extension' tracks
+                    // becomes "Quote (1).pdf", then "Quote (2).pdf", and so on. 'attachmentName' tracks
                     // the same bare name that is shown on the attachment.
                     while (File.Exists(localFile))
                     {
                         localFile = Path.Combine(ThisAddIn.GetEnvTempDir(), name + " (" + i + ")" + localExt);
-                        extension = name + " (" + i + ")" + localExt;
+                        attachmentName = name + " (" + i + ")" + localExt;
                         i++;
                     }
 
-                    DocumentChunk C;
+                    DocumentChunk chunk;
                     int chunkIdx = 0;
                     int TotalRead = 0;
                     sw = new FileStream(localFile, FileMode.Create);
                     // The first request asks for chunk 0 with the continuation flag off and no
                     // fetch id. Every later request sets the flag and passes the FileFetchID from
                     // the latest response, so the server can tie the chunks together.
-                    C = PluginAPI.GetDocumentContents(TheClientId, TheId, false, 0, false, "", chunkIdx, CHUNK_SIZE, isCert);
+                    chunk = PluginAPI.GetDocumentContents(entityId, TheId, false, 0, false, "", chunkIdx, CHUNK_SIZE, isCert);
 
-                    sw.Write(C.Contents, 0, C.Contents.Length);
-                    TotalRead += C.Contents.Length;
+                    sw.Write(chunk.Contents, 0, chunk.Contents.Length);
+                    TotalRead += chunk.Contents.Length;
 
                     // Maximum is set before Value because a ProgressBar throws when Value falls
                     // outside Minimum..Maximum.
-                    progDownload.Maximum = (int)C.TotalLength;
+                    progDownload.Maximum = (int)chunk.TotalLength;
                     progDownload.Value = TotalRead;
                     Application.DoEvents();
 
                     // The loop runs on the byte count actually returned, not on CHUNK_SIZE, so a
                     // short chunk just leads to another request.
-                    while (TotalRead < C.TotalLength)
+                    while (TotalRead < chunk.TotalLength)
                     {
                         chunkIdx++;
-                        C = PluginAPI.GetDocumentContents(TheClientId, TheId, true, 0, false, C.FileFetchID, chunkIdx, CHUNK_SIZE, isCert);
-                        sw.Write(C.Contents, 0, C.Contents.Length);
-                        TotalRead += C.Contents.Length;
+                        chunk = PluginAPI.GetDocumentContents(entityId, TheId, true, 0, false, chunk.FileFetchID, chunkIdx, CHUNK_SIZE, isCert);
+                        sw.Write(chunk.Contents, 0, chunk.Contents.Length);
+                        TotalRead += chunk.Contents.Length;
                         progDownload.Value = TotalRead;
                         Application.DoEvents();
                     }
@@ -512,7 +512,7 @@ namespace XEOutlook2007
                     sw.Close();
                     // Filename and FullPath are filled in step, so index n of each describes the
                     // same download. Only successful downloads are added.
-                    Filename.Add(extension);
+                    Filename.Add(attachmentName);
                     FullPath.Add(localFile);
                     // One successful document is enough to return OK, even if others in the
                     // selection failed.

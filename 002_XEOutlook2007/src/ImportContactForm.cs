@@ -391,10 +391,10 @@ namespace XEOutlook2007
             for (int y = 0; y < selectedList.Count; y++)
             {
                 // The unboxing cast needs the ProfileID cell to hold an int.
-                int outlookProfileId = (int)selectedList[y].Cells["ProfileID"].Value;
+                int profileId = (int)selectedList[y].Cells["ProfileID"].Value;
                 // Addresses are fetched per contact by profile id, separately from the single
                 // address shown in the grid.
-                List<ContactImportAddress> profileCrmAddresses = PluginAPI.GetClientAddresses(outlookProfileId);
+                List<ContactImportAddress> profileCrmAddresses = PluginAPI.GetClientAddresses(profileId);
 
                 Microsoft.Office.Interop.Outlook.Application outlook = new Microsoft.Office.Interop.Outlook.Application();
                 Microsoft.Office.Interop.Outlook.ContactItem newContact = (Microsoft.Office.Interop.Outlook.ContactItem)(outlook.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem));

@@ -119,7 +119,7 @@ namespace XEOutlook2007
         }
 		
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radioDailyPattern_CheckedChanged(object sender, EventArgs e)
         {
             // CheckedChanged fires for the button being cleared as well as the one being set.
             // Acting only when Checked keeps the cleared button from hiding the group just shown.
@@ -143,7 +143,7 @@ namespace XEOutlook2007
             yearlyPatternGroup.Visible = false;
         }
 
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radioWeeklyPattern_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
             {
@@ -152,7 +152,7 @@ namespace XEOutlook2007
             }
         }
 
-        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        private void radioMontlyPattern_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
             {
@@ -161,7 +161,7 @@ namespace XEOutlook2007
             }
         }
 
-        private void radioButton4_CheckedChanged(object sender, EventArgs e)
+        private void radioYearlyPattern_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
             {
@@ -170,7 +170,7 @@ namespace XEOutlook2007
             }
         }
 
-        private void radioButton5_CheckedChanged(object sender, EventArgs e)
+        private void radioNoPattern_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
             {
@@ -365,7 +365,7 @@ namespace XEOutlook2007
             this.radioNoPattern.Text = "None";
             this.radioNoPattern.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.radioNoPattern.UseVisualStyleBackColor = true;
-            this.radioNoPattern.CheckedChanged += new System.EventHandler(this.radioButton5_CheckedChanged);
+            this.radioNoPattern.CheckedChanged += new System.EventHandler(this.radioNoPattern_CheckedChanged);
             // 
             // radioYearlyPattern
             // 
@@ -377,7 +377,7 @@ namespace XEOutlook2007
             this.radioYearlyPattern.TabStop = true;
             this.radioYearlyPattern.Text = "Yearly";
             this.radioYearlyPattern.UseVisualStyleBackColor = true;
-            this.radioYearlyPattern.CheckedChanged += new System.EventHandler(this.radioButton4_CheckedChanged);
+            this.radioYearlyPattern.CheckedChanged += new System.EventHandler(this.radioYearlyPattern_CheckedChanged);
             // 
             // radioMontlyPattern
             // 
@@ -389,7 +389,7 @@ namespace XEOutlook2007
             this.radioMontlyPattern.TabStop = true;
             this.radioMontlyPattern.Text = "Monthly";
             this.radioMontlyPattern.UseVisualStyleBackColor = true;
-            this.radioMontlyPattern.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged);
+            this.radioMontlyPattern.CheckedChanged += new System.EventHandler(this.radioMontlyPattern_CheckedChanged);
             // 
             // radioWeeklyPattern
             // 
@@ -401,7 +401,7 @@ namespace XEOutlook2007
             this.radioWeeklyPattern.TabStop = true;
             this.radioWeeklyPattern.Text = "Weekly";
             this.radioWeeklyPattern.UseVisualStyleBackColor = true;
-            this.radioWeeklyPattern.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
+            this.radioWeeklyPattern.CheckedChanged += new System.EventHandler(this.radioWeeklyPattern_CheckedChanged);
             // 
             // radioDailyPattern
             // 
@@ -413,7 +413,7 @@ namespace XEOutlook2007
             this.radioDailyPattern.TabStop = true;
             this.radioDailyPattern.Text = "Daily";
             this.radioDailyPattern.UseVisualStyleBackColor = true;
-            this.radioDailyPattern.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioDailyPattern.CheckedChanged += new System.EventHandler(this.radioDailyPattern_CheckedChanged);
             // 
             // dailyPatternGroup
             // 

@@ -31,17 +31,14 @@ namespace XEOutlook2007
 
         public string GetCustomUI(string ribbonID)
         {
-            string thisRibbon = "";
             // Each Outlook window type asks for its own ribbon. Returning an empty string for any
             // other ID adds no custom UI to that window.
             switch (ribbonID)
             {
                 case "Microsoft.Outlook.Explorer":
-                    thisRibbon = GetResourceText("XEOutlook2007.Ribbon2.xml");
-                    return thisRibbon;
+                    return GetResourceText("XEOutlook2007.Ribbon2.xml");
                 case "Microsoft.Outlook.Mail.Compose":
-                    thisRibbon = GetResourceText("XEOutlook2007.MailCompose.xml");
-                    return thisRibbon;
+                    return GetResourceText("XEOutlook2007.MailCompose.xml");
                 default:
                     return string.Empty;
             }
@@ -454,25 +451,25 @@ namespace XEOutlook2007
 
         public void OutlookContactToXEClient(Microsoft.Office.Core.IRibbonControl control)
         {
-            var cItem = control.Context as Microsoft.Office.Interop.Outlook.Selection;
+            var selection = control.Context as Microsoft.Office.Interop.Outlook.Selection;
             // Conversion runs only for exactly one selected item. If that item is not a contact,
             // the add-in receives null.
-            if (cItem != null && cItem.Count == 1)
-                ThisAddIn.GetAddin().OutlookContactToXE(1, cItem[1] as ContactItem);
+            if (selection != null && selection.Count == 1)
+                ThisAddIn.GetAddin().OutlookContactToXE(1, selection[1] as ContactItem);
         }
 
         public void OutlookContactToXEContact(Microsoft.Office.Core.IRibbonControl control)
         {
-            var cItem = control.Context as Microsoft.Office.Interop.Outlook.Selection;
-            if (cItem != null && cItem.Count == 1)
-                ThisAddIn.GetAddin().OutlookContactToXE(2, cItem[1] as ContactItem);
+            var selection = control.Context as Microsoft.Office.Interop.Outlook.Selection;
+            if (selection != null && selection.Count == 1)
+                ThisAddIn.GetAddin().OutlookContactToXE(2, selection[1] as ContactItem);
         }
 
         public void OutlookContactToXEIndividual(Microsoft.Office.Core.IRibbonControl control)
         {
-            var cItem = control.Context as Microsoft.Office.Interop.Outlook.Selection;
-            if (cItem != null && cItem.Count == 1)
-                ThisAddIn.GetAddin().OutlookContactToXE(3, cItem[1] as ContactItem);
+            var selection = control.Context as Microsoft.Office.Interop.Outlook.Selection;
+            if (selection != null && selection.Count == 1)
+                ThisAddIn.GetAddin().OutlookContactToXE(3, selection[1] as ContactItem);
         }
         private static string GetResourceText(string resourceName)
         {

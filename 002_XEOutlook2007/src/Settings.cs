@@ -66,10 +66,9 @@ namespace XEOutlook2007
         {
             ThisAddIn.TraceWrite("Settings Values:");
 
-            RegistryKey currentUISatellite = Registry.CurrentUser;
             // Opened writable because CreateSubKey below may need to create the add-in key; if
             // HKCU\Software cannot be opened this returns null and the next line throws.
-            RegistryKey SWKey = currentUISatellite.OpenSubKey("Software", true);
+            RegistryKey SWKey = Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey VELTEVIKKey = SWKey.CreateSubKey(OUTLOOK_PLUGIN_REGKEY);
             // Booleans are stored as the strings "True"/"False"; anything other than exactly
             // "True" (including "true" or a DWORD value) reads as false, and a non-string value
@@ -151,8 +150,7 @@ namespace XEOutlook2007
         /// </summary>
         public void SaveSettings()
         {
-            RegistryKey currentUISatellite = Registry.CurrentUser;
-            RegistryKey SWKey = currentUISatellite.OpenSubKey("Software", true);
+            RegistryKey SWKey = Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey VELTEVIKKey = SWKey.CreateSubKey(OUTLOOK_PLUGIN_REGKEY);
             // SetValue on a bool stores its ToString() text, "True" or "False", which matches the
             // string comparison the constructor uses.

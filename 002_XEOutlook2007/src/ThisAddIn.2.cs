@@ -173,9 +173,7 @@ namespace XEOutlook2007
                         pluginStatus = new XEPluginStatus();
                         pluginStatus.bLoggedIn = false;
                         mySettings = new Settings();
-                        string value = GetProtectedData();
-
-                        LoginForm LF = new LoginForm(pluginStatus, value);
+                        LoginForm LF = new LoginForm(pluginStatus, GetProtectedData());
                         if (LF.IsLoggedon)
                         {
                             SetProtectedData(LF.GetUserInfo());
@@ -233,13 +231,13 @@ namespace XEOutlook2007
 
                 RegistryKey rk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 rk = rk.OpenSubKey(@"SOFTWARE\VELTEVIK\TorveRio\Install", false);
-                string value = Convert.ToString(rk.GetValue("Path", "Fail"));
-                if (value != "Fail")
+                string configFile = Convert.ToString(rk.GetValue("Path", "Fail"));
+                if (configFile != "Fail")
                 {
-                    value += @"Data\Config\TorveRio.cfg";
+                    configFile += @"Data\Config\TorveRio.cfg";
                     string strEntity;
-                    uint bufferValue = GetPrivateProfileString("Login", "LastBranch", "", sb, nBufferMaxLen, value);
-                    strEntity = sb.ToString().Substring(0, (int)bufferValue);
+                    uint copiedLength = GetPrivateProfileString("Login", "LastBranch", "", sb, nBufferMaxLen, configFile);
+                    strEntity = sb.ToString().Substring(0, (int)copiedLength);
                     entity = Convert.ToInt32(strEntity);
                 }
             }
@@ -263,8 +261,8 @@ namespace XEOutlook2007
         {
             try
             {
-                StackTrace x = new StackTrace();
-                string method_name = x.GetFrame(1).GetMethod().Name;
+                StackTrace stackTrace = new StackTrace();
+                string method_name = stackTrace.GetFrame(1).GetMethod().Name;
                 TraceWrite("Executing: " + method_name);
             }
             catch { }
@@ -278,8 +276,8 @@ namespace XEOutlook2007
                 rk = rk.OpenSubKey(@"SOFTWARE\VELTEVIK\TorveRio\Install", false);
                 int traceMode = (int)rk.GetValue("PluginTraceLevel", 0);
 
-                StackTrace x = new StackTrace();
-                string method_name = x.GetFrame(1).GetMethod().Name;
+                StackTrace stackTrace = new StackTrace();
+                string method_name = stackTrace.GetFrame(1).GetMethod().Name;
 
                 Trace.WriteLineIf(traceMode.Equals(4), DateTime.Now.ToString() + ": " + message);
 
@@ -412,7 +410,7 @@ namespace XEOutlook2007
         {
             TraceWrite();
             DeleteProtectedData();
-            DialogResult result = MessageBox.Show("In order for the logout process to complete, please restart Outlook.",
+            MessageBox.Show("In order for the logout process to complete, please restart Outlook.",
                 "Complete Logout");
         }
         #endregion
@@ -481,8 +479,7 @@ namespace XEOutlook2007
         }
         private bool IsTorveRioEmail(Outlook.MailItem email)
         {
-            var value = GetPropertyValue(email, MAPI_PROPERTY_TORVERIO_EMAIL);
-            return value != null;
+            return GetPropertyValue(email, MAPI_PROPERTY_TORVERIO_EMAIL) != null;
         }
 
         private void ItemAddedToInbox(object Item)
@@ -589,19 +586,19 @@ namespace XEOutlook2007
                         }
                     }
 
-                    if (IsTorveRioEmail(Item as Outlook.MailItem) && mySettings.AddReply)
+                    if (IsTorveRioEmail(thisItem) && mySettings.AddReply)
                     {
-                        AddReplyForwardToPartner(0, Item as Outlook.MailItem, emailsCategoryId);
+                        AddReplyForwardToPartner(0, thisItem, emailsCategoryId);
                         return;
                     }
-                    if (IsTorveRioEmail(Item as Outlook.MailItem))
+                    if (IsTorveRioEmail(thisItem))
                     {
-                        AddTorveRioEmail(Item as Outlook.MailItem, emailsCategoryId);
+                        AddTorveRioEmail(thisItem, emailsCategoryId);
                         return;
                     }
 
                     if (mySettings.AddSent)
-                        AddOneEmail(Item as Outlook.MailItem, false, false, true, true, emailsCategoryId);
+                        AddOneEmail(thisItem, false, false, true, true, emailsCategoryId);
                 }
             }
             catch (Exception ex)
@@ -666,7 +663,7 @@ namespace XEOutlook2007
             if (string.IsNullOrEmpty(idType) || idType == "0")
                 idType = "CLIENT";
 
-            Clients = PluginAPI.ProfileSearch(entity, id, idType.ToString());
+            Clients = PluginAPI.ProfileSearch(entity, id, idType);
 
             if (Clients == null || !(Clients.Count == 1))
             {
@@ -682,7 +679,7 @@ namespace XEOutlook2007
 
             checkThisClient.OwnerID = Clients[0].ProfileId;
             checkThisClient.RefID = id;
-            checkThisClient.RefIDType = SetDocumentType(Clients, Clients[0].ProfileId);
+            checkThisClient.RefIDType = GetDocumentType(Clients, Clients[0].ProfileId);
 
             checkThisClient.Name = Clients[0].ClientName;
             checkThisClient.Address = GetRecipientEmailAddress(email.Recipients[1]);
@@ -728,7 +725,7 @@ namespace XEOutlook2007
             fsSource = new FileStream(fileSpec, FileMode.Open);
             try
             {
-                if (fsSource.Length <= 262144)
+                if (fsSource.Length <= CHUNK_SIZE)
                 {
                     byte[] bytes = new byte[fsSource.Length];
                     fsSource.Read(bytes, 0, (int)fsSource.Length);
@@ -759,12 +756,12 @@ namespace XEOutlook2007
             return true;
         }
 
-        private int SetDocumentType(ClientEmailSearchResultList Clients, int profileID)
+        private int GetDocumentType(ClientEmailSearchResultList Clients, int profileID)
         {
             int DocType;
             int i = 0;
-            bool EndOfList = true;
-            while (EndOfList == true)
+            bool keepSearching = true;
+            while (keepSearching == true)
             {
                 if (Clients[i].ProfileId == profileID)
                     break;
@@ -833,7 +830,7 @@ namespace XEOutlook2007
 
             checkThisClient.OwnerID = Clients[0].ProfileId;
             checkThisClient.RefID = objectID;
-            checkThisClient.RefIDType = SetDocumentType(Clients, Clients[0].ProfileId);
+            checkThisClient.RefIDType = GetDocumentType(Clients, Clients[0].ProfileId);
 
             checkThisClient.Name = Clients[0].ClientName;
             checkThisClient.Address = GetRecipientEmailAddress(email.Recipients[1]);
@@ -860,7 +857,7 @@ namespace XEOutlook2007
             ClientSearchDialog theDialog;
             string lastProcedure = "";
 
-            string value1 = "";
+            string recipientAddress = "";
 
             if (IsLoggedIn())
             {
@@ -893,7 +890,7 @@ namespace XEOutlook2007
 
                                     result.OwnerID = autoAddClients[0].ProfileId;
                                     result.RefID = autoAddClients[0].ProfileId;
-                                    result.RefIDType = SetDocumentType(Clients, autoAddClients[0].ProfileId);
+                                    result.RefIDType = GetDocumentType(Clients, autoAddClients[0].ProfileId);
 
                                     result.Name = autoAddClients[0].ClientName;
                                     result.Address = GetEmailAddress(email);
@@ -910,7 +907,7 @@ namespace XEOutlook2007
 
                                 result.OwnerID = Clients[0].ProfileId;
                                 result.RefID = Clients[0].ProfileId;
-                                result.RefIDType = SetDocumentType(Clients, Clients[0].ProfileId);
+                                result.RefIDType = GetDocumentType(Clients, Clients[0].ProfileId);
 
                                 result.Name = Clients[0].ClientName;
                                 result.Address = GetEmailAddress(email);
@@ -981,7 +978,7 @@ namespace XEOutlook2007
 
                                         result.OwnerID = autoAddClients[0].ProfileId;
                                         result.RefID = autoAddClients[0].ProfileId;
-                                        result.RefIDType = SetDocumentType(Clients, autoAddClients[0].ProfileId);
+                                        result.RefIDType = GetDocumentType(Clients, autoAddClients[0].ProfileId);
 
                                         result.Name = autoAddClients[0].ClientName;
                                         result.Address = GetRecipientEmailAddress(r);
@@ -1003,7 +1000,7 @@ namespace XEOutlook2007
 
                                         result.RefID = Clients[0].ProfileId;
                                         result.OwnerID = Clients[0].ProfileId;
-                                        result.RefIDType = SetDocumentType(Clients, Clients[0].ProfileId);
+                                        result.RefIDType = GetDocumentType(Clients, Clients[0].ProfileId);
 
                                         result.Name = Clients[0].ClientName;
                                         result.Address = GetRecipientEmailAddress(r);
@@ -1026,8 +1023,8 @@ namespace XEOutlook2007
                                         }
                                         bNoTar = true;
                                         lstFailedLinks.Add(email.Subject.ToString());
-                                        value1 = GetRecipientEmailAddress(r);
-                                        lstFailedLinks.Add(value1);
+                                        recipientAddress = GetRecipientEmailAddress(r);
+                                        lstFailedLinks.Add(recipientAddress);
                                         lstFailedLinks.Add("Target not found");
                                         lstFailedLinks.Add(iCounter.ToString());
                                         bSentHasFailed = true;
@@ -1044,8 +1041,8 @@ namespace XEOutlook2007
                                         }
                                         bMultTar = true;
                                         lstFailedLinks.Add(email.Subject.ToString());
-                                        value1 = GetRecipientEmailAddress(r);
-                                        lstFailedLinks.Add(value1);
+                                        recipientAddress = GetRecipientEmailAddress(r);
+                                        lstFailedLinks.Add(recipientAddress);
                                         lstFailedLinks.Add("Multiple targets found");
                                         lstFailedLinks.Add(iCounter.ToString());
                                         bSentHasFailed = true;
@@ -1170,8 +1167,8 @@ namespace XEOutlook2007
         internal bool AddOneEmail(Outlook.MailItem email, bool interactive, bool trySender, bool tryRecip, bool autoAddOnly, List<MessageTarget> targs, int? tfCategoryId)
         {
 
-            string riskTask = GetPropertyValue(email, MAPI_PROPERTY_TORVERIO_ALREADYEXISTS);
-            if (riskTask != null && (autoAddOnly))
+            string alreadyExists = GetPropertyValue(email, MAPI_PROPERTY_TORVERIO_ALREADYEXISTS);
+            if (alreadyExists != null && (autoAddOnly))
                 return false;
             else
             {
@@ -1205,8 +1202,7 @@ namespace XEOutlook2007
                 if (email.SenderEmailAddress.ToLower() == "receipt@r1.rpost.net"
                     || email.SenderEmailAddress.ToLower() == "receipt@r2.rpost.net")
                 {
-                    bool receiptAdded = AddOneRPostReceipt(email, interactive, tfCategoryId);
-                    return receiptAdded;
+                    return AddOneRPostReceipt(email, interactive, tfCategoryId);
                 }
             }
 
@@ -1287,18 +1283,18 @@ namespace XEOutlook2007
                 string content = sr.ReadToEnd();
                 sr.Close();
 
-                int htmlAtt = System.Text.RegularExpressions.Regex.Matches(content, "<address type=\"to\">").Count;
+                int toCount = System.Text.RegularExpressions.Regex.Matches(content, "<address type=\"to\">").Count;
 
                 int startAddr;
                 int endAddr;
                 int addrLength;
                 string newAddr;
 
-                int go = 0;
+                int searchFrom = 0;
 
-                for (int i = 0; i < htmlAtt; i++)
+                for (int i = 0; i < toCount; i++)
                 {
-                    startAddr = content.IndexOf("<address type=\"to\">", go) + 19;
+                    startAddr = content.IndexOf("<address type=\"to\">", searchFrom) + 19;
                     endAddr = content.IndexOf(@"</address>", startAddr);
                     addrLength = endAddr - startAddr;
 
@@ -1306,19 +1302,19 @@ namespace XEOutlook2007
 
                     if (newAddr.Trim() != "")
                     {
-                        go = endAddr;
+                        searchFrom = endAddr;
                         newAddr = newAddr.Replace("<", "");
                         newAddr = newAddr.Replace(">", "");
                         emailAddresses.Add(newAddr);
                     }
                 }
 
-                int ccAttempt = System.Text.RegularExpressions.Regex.Matches(content, "<address type=\"cc\">").Count;
-                go = 0;
+                int ccCount = System.Text.RegularExpressions.Regex.Matches(content, "<address type=\"cc\">").Count;
+                searchFrom = 0;
 
-                for (int i = 0; i < ccAttempt; i++)
+                for (int i = 0; i < ccCount; i++)
                 {
-                    startAddr = content.IndexOf("<address type=\"cc\">", go) + 19;
+                    startAddr = content.IndexOf("<address type=\"cc\">", searchFrom) + 19;
                     endAddr = content.IndexOf(@"</address>", startAddr);
                     addrLength = endAddr - startAddr;
 
@@ -1326,19 +1322,19 @@ namespace XEOutlook2007
 
                     if (newAddr.Trim() != "")
                     {
-                        go = endAddr;
+                        searchFrom = endAddr;
                         newAddr = newAddr.Replace("<", "");
                         newAddr = newAddr.Replace(">", "");
                         emailAddresses.Add(newAddr);
                     }
                 }
 
-                int bccAttempt = System.Text.RegularExpressions.Regex.Matches(content, "<address type=\"bcc\">").Count;
+                int bccCount = System.Text.RegularExpressions.Regex.Matches(content, "<address type=\"bcc\">").Count;
 
-                go = 0;
-                for (int i = 0; i < bccAttempt; i++)
+                searchFrom = 0;
+                for (int i = 0; i < bccCount; i++)
                 {
-                    startAddr = content.IndexOf("<address type=\"bcc\">", go) + 20;
+                    startAddr = content.IndexOf("<address type=\"bcc\">", searchFrom) + 20;
                     endAddr = content.IndexOf(@"</address>", startAddr);
                     addrLength = endAddr - startAddr;
 
@@ -1346,7 +1342,7 @@ namespace XEOutlook2007
 
                     if (newAddr.Trim() != "")
                     {
-                        go = endAddr;
+                        searchFrom = endAddr;
                         newAddr = newAddr.Replace("<", "");
                         newAddr = newAddr.Replace(">", "");
                         emailAddresses.Add(newAddr);
@@ -1376,7 +1372,7 @@ namespace XEOutlook2007
 
                                 result.OwnerID = autoAddClients[0].ProfileId;
                                 result.RefID = autoAddClients[0].ProfileId;
-                                result.RefIDType = SetDocumentType(Clients, autoAddClients[0].ProfileId);
+                                result.RefIDType = GetDocumentType(Clients, autoAddClients[0].ProfileId);
 
                                 result.Name = autoAddClients[0].ClientName;
                                 result.Address = emailAddresses[i];
@@ -1504,7 +1500,7 @@ namespace XEOutlook2007
                 dateTimeString = " (" + email.ReceivedTime.ToString() + ")";
             }
 
-            string description1 = description;
+            string docDescription = description;
 
             if (interactive)
             {
@@ -1518,7 +1514,7 @@ namespace XEOutlook2007
                     if (dnd.ShowDialog() == DialogResult.Cancel)
                         return false;
 
-                    description1 = dnd.DocumentDescription;
+                    docDescription = dnd.DocumentDescription;
                     tfCategoryId = dnd.TFCategoryID;
 
                 }
@@ -1549,13 +1545,13 @@ namespace XEOutlook2007
 
             if (mySettings.DateTimeDescription)
             {
-                if (description1.Length + dateTimeString.Length > 255)
+                if (docDescription.Length + dateTimeString.Length > 255)
                 {
-                    description1 = description1.Substring(0, (255 - dateTimeString.Length)) + dateTimeString;
+                    docDescription = docDescription.Substring(0, (255 - dateTimeString.Length)) + dateTimeString;
                 }
                 else
                 {
-                    description1 = description1 + dateTimeString;
+                    docDescription = docDescription + dateTimeString;
                 }
             }
 
@@ -1570,7 +1566,7 @@ namespace XEOutlook2007
                 UploadMessage(fileSpec);
 
                 lastProcedure = "adding the message to the T-File.";
-                AddToTFile(@"Temp\" + Path.GetFileName(fileSpec), description1, target, GetRealAttachmentsCount(email.Attachments), tfCategoryId);
+                AddToTFile(@"Temp\" + Path.GetFileName(fileSpec), docDescription, target, GetRealAttachmentsCount(email.Attachments), tfCategoryId);
 
                 bHasPassed = true;
                 bMultTar = false;
@@ -1932,9 +1928,9 @@ namespace XEOutlook2007
                 {
                     if (theNote.Text.Length > 5000)
                     {
-                        DialogResult enter = MessageBox.Show("This email exceeds the note limit and therefore will be cutoff at 5000 characters.  Do you wish to continue adding the email as a note?",
+                        DialogResult answer = MessageBox.Show("This email exceeds the note limit and therefore will be cutoff at 5000 characters.  Do you wish to continue adding the email as a note?",
                                                              "Warning", MessageBoxButtons.YesNo);
-                        if (enter == DialogResult.No)
+                        if (answer == DialogResult.No)
                         {
                             return false;
                         }
@@ -2199,10 +2195,10 @@ namespace XEOutlook2007
 
         internal static bool XEIsRunning()
         {
-            Process[] xeProcess = Process.GetProcesses();
+            Process[] processes = Process.GetProcesses();
 
             // Check All Processes For TorveRio
-            foreach (Process p in xeProcess)
+            foreach (Process p in processes)
             {
                 if (p.ProcessName.ToLower() == "torverio")
                     return true;
@@ -2222,23 +2218,23 @@ namespace XEOutlook2007
             }
             else
             {
-                PTNProfileShim.enumInitID enumInt = new enumInitID();
+                PTNProfileShim.enumInitID initID = new enumInitID();
 
                 switch (type)
                 {
                     case 0: //inividual
-                        enumInt = (PTNProfileShim.enumInitID)DocTypes.dtInvidualType;
+                        initID = (PTNProfileShim.enumInitID)DocTypes.dtInvidualType;
                         break;
                     case 1: //client
                         break;
                     case 2: //contact
-                        enumInt = (PTNProfileShim.enumInitID)DocTypes.dtClientContact;
+                        initID = (PTNProfileShim.enumInitID)DocTypes.dtClientContact;
                         break;
                     case 3: //prospect
-                        enumInt = (PTNProfileShim.enumInitID)DocTypes.dtIndividual;
+                        initID = (PTNProfileShim.enumInitID)DocTypes.dtIndividual;
                         break;
                     case 4: //employee
-                        enumInt = (PTNProfileShim.enumInitID)DocTypes.dtEmployee;
+                        initID = (PTNProfileShim.enumInitID)DocTypes.dtEmployee;
                         break;
                 }
                 if (!Environment.Is64BitProcess)
@@ -2247,7 +2243,7 @@ namespace XEOutlook2007
 
                     System.Windows.Forms.Application.DoEvents();
 
-                    shim.ShowClient(ref profileID, ref enumInt, ref ownerID);
+                    shim.ShowClient(ref profileID, ref initID, ref ownerID);
 
                     System.Windows.Forms.Application.DoEvents();
                 }
@@ -2270,11 +2266,11 @@ namespace XEOutlook2007
             }
             else
             {
-                Outlook.ReportItem Report1 = (Outlook.ReportItem)selected;
-                Report1.MessageClass = "IPM.Note";
-                string Filename = MakeValidFileName(Report1.Subject + "_readreciept");
+                Outlook.ReportItem report = (Outlook.ReportItem)selected;
+                report.MessageClass = "IPM.Note";
+                string Filename = MakeValidFileName(report.Subject + "_readreciept");
                 string FileSpec = GetAddin().GetSafeFilenameForMessage(Filename);
-                Report1.SaveAs(FileSpec, Outlook.OlSaveAsType.olMSG);
+                report.SaveAs(FileSpec, Outlook.OlSaveAsType.olMSG);
                 Email = (Outlook.MailItem)Application.Session.OpenSharedItem(FileSpec);
             }
             return Email;
@@ -2307,24 +2303,24 @@ namespace XEOutlook2007
                         System.Windows.Forms.Application.DoEvents();
 
                         int ownerID = checkThisClient[0].OwnerID;
-                        PTNProfileShim.enumInitID enumInt = new enumInitID();
+                        PTNProfileShim.enumInitID initID = new enumInitID();
 
                         switch (checkThisClient[0].RefIDType)
                         {
-                            case 15: //prospects
-                                enumInt = (PTNProfileShim.enumInitID)DocTypes.dtIndividual;
+                            case (int)ReferenceType.Individual: //prospects
+                                initID = (PTNProfileShim.enumInitID)DocTypes.dtIndividual;
                                 break;
-                            case 14: //contacts
-                                enumInt = (PTNProfileShim.enumInitID)DocTypes.dtClientContact;
+                            case (int)ReferenceType.Contact: //contacts
+                                initID = (PTNProfileShim.enumInitID)DocTypes.dtClientContact;
                                 break;
                             default: //clients
-                                enumInt = (PTNProfileShim.enumInitID)DocTypes.dtClient;
+                                initID = (PTNProfileShim.enumInitID)DocTypes.dtClient;
                                 break;
                         }
 
                         System.Windows.Forms.Application.DoEvents();
 
-                        shim.ShowClient(ref ownerID, ref enumInt, ref ownerID);
+                        shim.ShowClient(ref ownerID, ref initID, ref ownerID);
 
                         System.Windows.Forms.Application.DoEvents();
                     }
@@ -2413,11 +2409,11 @@ namespace XEOutlook2007
                                 Outlook.UserProperties up = outlookAppointment.UserProperties;
                                 if (up["XEid"] != null)
                                 {
-                                    var x = xeAppointments.FirstOrDefault(a => a.AppointmentId.Equals((int)up["XEid"].Value));
-                                    if (x != null)
+                                    var xeAppointment = xeAppointments.FirstOrDefault(a => a.AppointmentId.Equals((int)up["XEid"].Value));
+                                    if (xeAppointment != null)
                                     {
-                                        UpdateAppointment(x, outlookAppointment);
-                                        x.Description = "***UPDATEDBYOUTLOOKPLUGIN***";
+                                        UpdateAppointment(xeAppointment, outlookAppointment);
+                                        xeAppointment.Description = "***UPDATEDBYOUTLOOKPLUGIN***";
                                     }
                                     else
                                     {
@@ -2444,10 +2440,10 @@ namespace XEOutlook2007
                         Outlook.UserProperties up = outlookAppointment.UserProperties;
                         if (up["XEid"] != null)
                         {
-                            var x = xeAppointments.FirstOrDefault(a => a.AppointmentId.Equals((int)up["XEid"].Value));
-                            if (x != null)
+                            var xeAppointment = xeAppointments.FirstOrDefault(a => a.AppointmentId.Equals((int)up["XEid"].Value));
+                            if (xeAppointment != null)
                             {
-                                x.Description = "***FUTURERUCURRENCE***";
+                                xeAppointment.Description = "***FUTURERUCURRENCE***";
                             }
                         }
                     }
@@ -2856,14 +2852,14 @@ namespace XEOutlook2007
 
             if (email.SenderEmailType == "EX")
             {
-                Outlook._MailItem _email;
-                _email = email.Reply();
+                Outlook._MailItem reply;
+                reply = email.Reply();
                 try {
-                    email_addr = _email.Recipients[1].AddressEntry.GetExchangeUser().PrimarySmtpAddress;
+                    email_addr = reply.Recipients[1].AddressEntry.GetExchangeUser().PrimarySmtpAddress;
                 } catch {
                     return "";
                 }
-                _email.Delete();
+                reply.Delete();
             }
             else
             {
@@ -2910,13 +2906,13 @@ namespace XEOutlook2007
 
             // MAPI Property - Outlook VBA example at:
             // http://msdn.microsoft.com/en-us/library/bb618755.aspx
-            object address = prop.GetProperty("http://schemas.microsoft.com/mapi/id/{00062004-0000-0000-C000-000000000046}/80850102");
-            string add = prop.BinaryToString(address);
+            object entryIdBinary = prop.GetProperty("http://schemas.microsoft.com/mapi/id/{00062004-0000-0000-C000-000000000046}/80850102");
+            string entryId = prop.BinaryToString(entryIdBinary);
 
-            Outlook.Recipient r = Application.Session.GetRecipientFromID(add);
+            Outlook.Recipient recipient = Application.Session.GetRecipientFromID(entryId);
 
-            if (r != null && r.Resolve() && r.AddressEntry != null)
-                email_address = r.AddressEntry.GetExchangeUser().PrimarySmtpAddress;
+            if (recipient != null && recipient.Resolve() && recipient.AddressEntry != null)
+                email_address = recipient.AddressEntry.GetExchangeUser().PrimarySmtpAddress;
 
             return email_address;
         }
@@ -2936,7 +2932,7 @@ namespace XEOutlook2007
             }
 
             string title = contact.JobTitle;
-            string position = string.Concat(EmptyIfNull(contact.FirstName), string.IsNullOrEmpty(contact.FirstName) ? "" : " ",
+            string fullName = string.Concat(EmptyIfNull(contact.FirstName), string.IsNullOrEmpty(contact.FirstName) ? "" : " ",
                                             EmptyIfNull(contact.MiddleName), string.IsNullOrEmpty(contact.MiddleName) ? "" : " ",
                                             EmptyIfNull(contact.LastName));
             string nickname = string.IsNullOrEmpty(contact.NickName) ? EmptyIfNull(contact.FirstName) : contact.NickName;
@@ -2944,16 +2940,16 @@ namespace XEOutlook2007
             switch (clientType)
             {
                 case 1: //Direct Client
-                    var dca = new AddClientProfile(PluginAPI, entity, null);
-                    dca.SetFields(position, EmptyIfNull(contact.Suffix), EmptyIfNull(title), EmptyIfNull(contact.CompanyName),
+                    var clientDialog = new AddClientProfile(PluginAPI, entity, null);
+                    clientDialog.SetFields(fullName, EmptyIfNull(contact.Suffix), EmptyIfNull(title), EmptyIfNull(contact.CompanyName),
                                   EmptyIfNull(email_addr), "Primary Email", EmptyIfNull(nickname));
-                    dca.ShowDialog();
+                    clientDialog.ShowDialog();
                     break;
                 case 2: //Direct Contact
-                    var dca2 = new AddContactProfile(PluginAPI, entity, null);
-                    dca2.SetFields(position, EmptyIfNull(contact.Suffix), EmptyIfNull(title), EmptyIfNull(contact.CompanyName),
+                    var contactDialog = new AddContactProfile(PluginAPI, entity, null);
+                    contactDialog.SetFields(fullName, EmptyIfNull(contact.Suffix), EmptyIfNull(title), EmptyIfNull(contact.CompanyName),
                                    EmptyIfNull(email_addr), "Primary Email", EmptyIfNull(nickname));
-                    dca2.ShowDialog();
+                    contactDialog.ShowDialog();
                     break;
                 case 3: //Direct Prospect
                     char gender = 'U';
@@ -2962,16 +2958,16 @@ namespace XEOutlook2007
                     else if (contact.Gender == Outlook.OlGender.olFemale)
                         gender = 'F';
 
-                    var dca3 = new AddIndividualProfile(PluginAPI, entity, null, 0, "skip");
-                    dca3.SetFields(EmptyIfNull(contact.FirstName), EmptyIfNull(contact.MiddleName), EmptyIfNull(contact.LastName),
+                    var individualDialog = new AddIndividualProfile(PluginAPI, entity, null, 0, "skip");
+                    individualDialog.SetFields(EmptyIfNull(contact.FirstName), EmptyIfNull(contact.MiddleName), EmptyIfNull(contact.LastName),
                                    EmptyIfNull(contact.Suffix), EmptyIfNull(title), EmptyIfNull(contact.CompanyName),
                                    EmptyIfNull(email_addr), "Primary Email", contact.Birthday, gender, EmptyIfNull(nickname));
-                    dca3.ShowDialog();
+                    individualDialog.ShowDialog();
                     break;
                 default:
-                    var dca4 = new AddClientProfile(PluginAPI, entity, null);
-                    dca4.SetFields("", "", "", "", "", "", "");
-                    dca4.ShowDialog();
+                    var blankClientDialog = new AddClientProfile(PluginAPI, entity, null);
+                    blankClientDialog.SetFields("", "", "", "", "", "", "");
+                    blankClientDialog.ShowDialog();
                     break;
             }
 

@@ -173,7 +173,7 @@ namespace XEOutlook2007
             Outlook.MAPIFolder folder = Application.Session.GetDefaultFolder(defaultFolder);
             if (string.IsNullOrEmpty(name) || name == "Default")
                 return folder;
-            return (Outlook.MAPIFolder)GetFolder(folder.Folders, name) ?? GetFolder(folder.Store.GetRootFolder().Folders, name) ?? folder;
+            return GetFolder(folder.Folders, name) ?? GetFolder(folder.Store.GetRootFolder().Folders, name) ?? folder;
         }
 
         /// <summary>
